@@ -1,0 +1,13 @@
+using FFImageLoading.Forms;
+using Xamarin.Forms;
+
+namespace ZalviTro.App.Services
+{
+    public class BlurredImage : Image
+    {
+        public BlurredImage()
+        {
+           
+        }
+    }
+}

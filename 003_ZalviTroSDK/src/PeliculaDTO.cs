@@ -45,7 +45,7 @@ namespace ZalviTro.SDK
 
         public PeliculaDTO()
         {
-            TemporadaCmds = new List<TemporadaDTO>();
+            Temporadas = new List<TemporadaDTO>();
             ServidoresOpcionales = new List<ServidoresopcionalDTO>();
         }
 
@@ -101,7 +101,7 @@ namespace ZalviTro.SDK
         }
 
         [JsonProperty("temporadaCmds", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
-        public ICollection<TemporadaDTO> TemporadaCmds
+        public ICollection<TemporadaDTO> Temporadas
         {
             get { return _temporadaCmds; }
             

@@ -19,6 +19,8 @@ namespace ZalviTro.SDK
             EpisodioCmds = new List<EpisodioDTO>();
         }
 
+        public int Numerotemporada => Nroitem;
+
         [JsonProperty("nombre", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
         public string Nombre
         {

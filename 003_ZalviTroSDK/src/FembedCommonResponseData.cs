@@ -1,7 +1,7 @@
 using System;
 using Newtonsoft.Json;
 
-namespace ZalviTro.App.Models
+namespace ZalviTro.SDK
 {
     public partial class FembedCommonResponseData
     {

@@ -11,5 +11,16 @@ namespace ZalviTro.App.Droid {
         static Resource() {
             Android.Runtime.ResourceIdManager.UpdateIdValues();
         }
+        
+        public partial class Style
+        {
+            static Style() {
+                global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+            }
+            
+            private Style() {
+            }
+        }
     }
 }
+#pragma warning restore 1591

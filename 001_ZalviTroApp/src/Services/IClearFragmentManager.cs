@@ -1,0 +1,7 @@
+namespace ZalviTro.App.Services
+{
+    public interface IClearFragmentManager
+    {
+        void Clear();
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZalviTro.App.Services
+{
+    public interface IDbInterface
+    {
+        string GetLocalFilePath(string fileName);
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZalviTro.App.Services
+{
+    public interface IGlobalVariables
+    {
+        void SetBannedAdDomains(string[] domains);
+    }
+}

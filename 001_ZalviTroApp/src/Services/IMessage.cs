@@ -1,0 +1,8 @@
+namespace ZalviTro.App.Services
+{
+    public interface IMessage
+    {
+        void LongAlert(string message);
+        void ShortAlert(string message);
+    }
+}

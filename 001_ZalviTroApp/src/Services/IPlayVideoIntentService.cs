@@ -1,0 +1,7 @@
+namespace ZalviTro.App.Services
+{
+    public interface IPlayVideoIntentService
+    {
+        void Play(string uri);
+    }
+}

@@ -1,0 +1,8 @@
+namespace ZalviTro.App.Services
+{
+    public interface IStatusBar
+    {
+        void HideStatusBar();
+        void ShowStatusBar();
+    }
+}

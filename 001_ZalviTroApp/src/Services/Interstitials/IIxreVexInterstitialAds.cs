@@ -1,0 +1,7 @@
+namespace ZalviTro.App.Services.Interstitials
+{
+    public interface IIxreVexInterstitialAds
+    {
+        void Show();
+    }
+}

@@ -1,0 +1,25 @@
+// Stands in for Plugin.StoreReview: an app-store review request is recorded and printed, nothing is sent to a store.
+using System;
+using System.Threading.Tasks;
+
+namespace Plugin.StoreReview
+{
+    public static class CrossStoreReview
+    {
+        public static bool IsSupported => true;
+        public static StoreReviewImplementation Current { get; } = new StoreReviewImplementation();
+    }
+
+    public class StoreReviewImplementation
+    {
+        /// <summary>How many review requests were made in this run.</summary>
+        public int RequestCount { get; private set; }
+
+        public Task RequestReview(bool testMode)
+        {
+            RequestCount++;
+            Console.WriteLine($"[storereview] review requested (testMode={testMode})");
+            return Task.CompletedTask;
+        }
+    }
+}

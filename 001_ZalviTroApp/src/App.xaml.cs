@@ -44,6 +44,7 @@ namespace ZalviTro.App
                 await sqliteCnx.CreateTableAsync<EpisodioVisitadoDto>();
                 await sqliteCnx.CreateTableAsync<HistorialDto>();
                 await sqliteCnx.CreateTableAsync<VideoBookmarksDto>();
+                await sqliteCnx.CreateTableAsync<PeliculaVisitadaDto>();
 
                 return sqliteCnx;
             }
@@ -105,6 +106,11 @@ namespace ZalviTro.App
         /// Obtiene o Establece si la app es totalmente gratis 
         /// </summary>
         public static bool AdFree { get; set; }
+
+        /// <summary>
+        /// Obtiene o Establece si se suscribe al tema de cada título visto
+        /// </summary>
+        public static bool PermitirPublicidadBuscarWVideos { get; set; }
 
         public static VideoDataToDisplay DataDisplay { get; set; }
 
@@ -266,7 +272,7 @@ namespace ZalviTro.App
                     BaseAddress = new Uri("https://embedsito.com/api/source/")
                 };
 
-                await SecureStorage.SetAsync("TokenKey", "YOUR_TOKEN_KEY");
+                await SecureStorage.SetAsync("TokenKey", WSConstants.TokenKey);
 
                 if (!Preferences.Get("application_rated", false) && CrossStoreReview.IsSupported)
                 {

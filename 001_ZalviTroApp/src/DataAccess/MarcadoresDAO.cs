@@ -128,6 +128,12 @@ namespace ZalviTro.App.DataAccess
             await cnx.InsertAsync(ep);
         }
 
+        public async Task RegistrarPeliculaVisitada(PeliculaVisitadaDto peli)
+        {
+            var cnx = await App.GetNewConnection();
+            await cnx.ExecuteAsync("insert or replace into peliculavisitada (peliculaid, guid) values (?, ?)", peli.peliculaid, peli.guid);
+        }
+
         public async Task<List<long>> ObtenerEpisodiosVisitados(long serieid)
         {
             try

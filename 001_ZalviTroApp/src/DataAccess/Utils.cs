@@ -8,6 +8,8 @@ using System.Net.Http.Headers;
 using System.Security.Claims;
 using System.Text;
 using System.Threading.Tasks;
+using FFImageLoading;
+using FFImageLoading.Work;
 using Microsoft.IdentityModel.Tokens;
 using Newtonsoft.Json;
 using Plugin.FirebasePushNotification;
@@ -68,6 +70,14 @@ namespace ZalviTro.App.DataAccess
                 Success = true
             };
             return tokenData;
+        }
+
+        /// <summary>
+        /// Downloads the image into the image cache, transformed when transformations are given.
+        /// </summary>
+        public static Task DescargarImagen(string url, List<ITransformation> transformaciones = null)
+        {
+            return ImageService.Instance.LoadUrl(url).Transform(transformaciones ?? new List<ITransformation>()).PreloadAsync();
         }
 
         public static async Task <List<RespuestaProcesoVideo>> ObtenerUrlMp4(VideoUrlResponse infovideo, float position)

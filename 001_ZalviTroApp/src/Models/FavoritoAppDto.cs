@@ -9,7 +9,7 @@ namespace ZalviTro.App.Models
         [PrimaryKey, AutoIncrement]
         public long id { get; set; }
 
-        [Indexed("PeliculaIdUQ", 1, true)]
+        [Indexed(Name = "PeliculaIdUQ", Order = 1, Unique = true)]
         public long peliculaid { get; set; }
         public DateTime fecharegistro { get; set; }
     }

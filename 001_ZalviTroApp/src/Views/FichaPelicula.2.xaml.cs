@@ -3,22 +3,19 @@ using System.Collections.Generic;
 using System.Linq;
 using Syncfusion.SfBusyIndicator.XForms;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 using ZalviTro.App.ViewModels;
 using Xamarin.Essentials;
-using ZalviTro.App.EventosApp;
-using ZalviTro.SDK.Modelo;
 using Syncfusion.ListView.XForms;
 using Syncfusion.XForms.Border;
 using Syncfusion.XForms.Buttons;
 using Syncfusion.XForms.PopupLayout;
 using FFImageLoading.Forms;
 using FFImageLoading.Transformations;
-using ZalviTro.App.CrossCutting;
 
 namespace ZalviTro.App.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FichaPelicula : ContentPage
     {
         private ToolbarItem btnSubscripcion;
@@ -35,22 +32,6 @@ namespace ZalviTro.App.Views
         private PopupView popuplayer;
         private Picker pickerservidores;
         private StackLayout AdmobBanner;
-
-        public FichaPelicula(DetallesPelicula detallesPelicula, FichaPelicula root,
-            NotificacionesTapEventArgs notificacionesTapEventArgs)
-        {
-            InitializeComponent();
-            BindingContext = new FichaPeliculaViewModel(detallesPelicula, notificacionesTapEventArgs);
-            // The view model keeps a back reference to this page, set right after the
-            // BindingContext is assigned.
-            ViewModel.FichaPeliculaRoot = this;
-            // ParentPage defaults to this page inside InitializeComponent and is replaced only
-            // when a root page is passed.
-            if (root != null)
-            {
-                ParentPage = root;
-            }
-        }
 
         private void InitializeComponent()
         {
@@ -423,61 +404,67 @@ namespace ZalviTro.App.Views
             };
         }
 
+        private object CargarPlantillaCapitulos()
+        {
+            var nombre = new Label { HorizontalOptions = LayoutOptions.FillAndExpand, VerticalTextAlignment = TextAlignment.Center, MaxLines = 1 };
+            nombre.SetBinding(Label.TextProperty, "Nombreepisodio");
+            var visto = new Label { Text = "Visto", VerticalTextAlignment = TextAlignment.Center, TextColor = (Color)Application.Current.Resources["NaranjaCaltanex"] };
+            visto.SetBinding(IsVisibleProperty, "Visitado");
+            return new StackLayout { Orientation = StackOrientation.Horizontal, Padding = new Thickness(10, 0), Children = { nombre, visto } };
+        }
+
         /// <summary>
-        /// Casts BindingContext, so it throws if the context is replaced with another type.
+        /// The watch-options popup laid out by FichaPelicula.xaml, with the same names and handlers.
         /// </summary>
-        public FichaPeliculaViewModel ViewModel { get { return (FichaPeliculaViewModel)BindingContext; } }
-
-        private async void BtnVerPelicula_OnClicked(object sender, EventArgs e)
+        private object CargarPlantillaServidores()
         {
-            // The icon is swapped for the busy indicator only after the ad check passes, so a
-            // failed check leaves the button unchanged.
-            if (await this.PerformAdAvailabilityCheckAsync())
+            INameScope scope = new NameScope();
+            var btnAyudaCast = new ImageButton { BackgroundColor = Color.Transparent, WidthRequest = 30, Source = "Help.png" };
+            btnAyudaCast.Clicked += BtnAyudaCast_OnClicked;
+            var frameMasOpciones = CrearOpcion(scope, "btnMasOpciones", "Otros Servidores", "otherserver.png", BtnMasOpciones_OnClicked,
+                "Busque en otros servidores si no puede verlo en el principal. (Puede incluir publicidad de terceros.)");
+            frameMasOpciones.SetBinding(IsVisibleProperty, "PermiteMasOpciones");
+            ((View)scope.FindByName("btnMasOpciones")).SetBinding(IsEnabledProperty, "PermiteMasOpciones");
+            var frameDownload = CrearOpcion(scope, "btnDescargarVideo", "Descargar", "otherserver.png", btnDescargarVideo_Clicked, "Sólo disponible con wifi y sd card.");
+            frameDownload.IsVisible = false;
+            var contenido = new StackLayout
             {
-                btnVerImagen.IsVisible = false;
-                btnVerIndicator.IsVisible = true;
-                btnVerIndicator.IsBusy = true;
-
-                await ViewModel.VerPelicula();
-            }
-
-
-        }
-
-        private async void Pickerservidores_OnSelectedIndexChanged(object sender, EventArgs e)
-        {
-            if (await this.PerformAdAvailabilityCheckAsync())
-            {
-                Picker p = (Picker)sender;
-
-                int selectedIndex = p.SelectedIndex;
-                // SelectedIndex is -1 when the selection is cleared, which also raises this event,
-                // so only a real choice closes the popup and opens a player.
-                if (selectedIndex != -1)
+                Margin = new Thickness(5),
+                BackgroundColor = (Color)Application.Current.Resources["ColorSecundario"],
+                Spacing = 5,
+                Children =
                 {
-                    popuplayer.IsOpen = false;
-                    string selectedItem = p.Items[selectedIndex];
-                    // Only the item text "Abrir en Chrome" selects the Chrome path; every other
-                    // server name uses the other external player.
-                    if (selectedItem == "Abrir en Chrome")
-                    {
-                        _ = ViewModel.VerEnExterno(true);
-                    }
-                    else
-                    {
-                        _ = ViewModel.VerEnExterno(false);
-                    }
+                    CrearOpcion(scope, "btnVerAqui", "Normal", "playbutton.png", BtnVerAqui_OnClicked, "Si desea ver en el celular sin proyectar a una TV u otros."),
+                    CrearOpcion(scope, "btnVerEnWebVideo", "Web Video Caster", "webvideocaster.png", BtnVerEnWebVideo_OnClicked,
+                        "Si necesita proyectar a un Chromecast o una TV elija esta opción.", Nombrar(scope, "btnAyudaCast", btnAyudaCast)),
+                    Nombrar(scope, "frameMasOpciones", frameMasOpciones),
+                    Nombrar(scope, "frameDownload", frameDownload),
+                    new BoxView { HeightRequest = 5 }
                 }
-            }
+            };
+            var raiz = new ScrollView { Content = contenido };
+            NameScope.SetNameScope(raiz, scope);
+            return raiz;
         }
 
-        private void BtnMarcador_OnClicked(object sender, EventArgs e)
+        private static Frame CrearOpcion(INameScope scope, string nombre, string texto, string imagen, EventHandler clicked, string ayuda, View extra = null)
         {
-            ViewModel.OnBotonMarcadorClick();
+            var boton = Nombrar(scope, nombre, new SfButton
+            {
+                Text = texto, HeightRequest = 50, BackgroundColor = Color.SteelBlue, Padding = new Thickness(2), ShowIcon = true,
+                CornerRadius = new Thickness(5), HorizontalOptions = LayoutOptions.FillAndExpand, ImageSource = imagen
+            });
+            boton.Clicked += clicked;
+            var fila = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { new Label { Text = ayuda, FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label)) } } };
+            if (extra != null) fila.Children.Add(extra);
+            return new Frame { BorderColor = Color.Gray, HasShadow = true, Margin = new Thickness(1), Padding = new Thickness(2), Content = new StackLayout { Children = { boton, fila } } };
         }
-        private void BtnSubscripcion_OnClicked(object sender, EventArgs e)
+
+        private static T Nombrar<T>(INameScope scope, string nombre, T elemento) where T : Element
         {
-            ViewModel.OnBotonSubscripcionClick();
+            scope.RegisterName(nombre, elemento);
+            elemento.StyleId = nombre;
+            return elemento;
         }
 
         public Page ParentPage { set; get; }
@@ -495,113 +482,6 @@ namespace ZalviTro.App.Views
             btnVerIndicator.AnimationType = AnimationTypes.ZoomingTarget;
             btnVerIndicator.IsBusy = false;
             btnVerIndicator.IsVisible = false;
-        }
-
-        private void LvCapitulos_OnItemTapped(object sender, Syncfusion.ListView.XForms.ItemTappedEventArgs e)
-        {
-            CapitulosVistaModel capitulosVistaModel = (CapitulosVistaModel)e.ItemData;
-            Page page = null;
-            // Walks the modal stack from the top down so the nearest HistorialesPelis instance is
-            // used when more than one is open.
-            for (int i = this.Navigation.ModalStack.Count - 1; i >= 0; i--)
-            {
-                if (this.Navigation.ModalStack[i] is HistorialesPelis)
-                {
-                    page = this.Navigation.ModalStack[i];
-
-                    break;
-                }
-            }
-
-            // The modal is popped before navigating, and the HistorialesPelis page is found from
-            // the top of the modal stack first, so the reference is captured while it is still
-            // reachable.
-            Navigation.PopModalAsync();
-            // A season row navigates to that season, an episode row to the specific episode; both
-            // need Temporada to be set on the tapped item.
-            if (capitulosVistaModel.EsTemporada)
-            {
-                if (page != null)
-                {
-                    ((HistorialesPelis)page).Navegar(capitulosVistaModel.Temporada.Numero, this);
-                }
-            }
-            else
-            {
-                if (page != null)
-                {
-                    ((HistorialesPelis)page).NavegarCapitulos(capitulosVistaModel.Temporada.Numero, capitulosVistaModel.Episodio.Numero);
-                }
-            }
-        }
-
-        private async void BtnReportar_OnClicked(object sender, EventArgs e)
-        {
-            ZalviTro.App.CrossCutting.DisplayAlert dialog = new DisplayAlert();
-
-            try
-            {
-                // Reporting is only offered once the current page URL appears in
-                // ListaMasVotadasPeliculas; otherwise the user is sent to the external UrlSha page
-                // and the report flow stops here.
-                if (!Globals.ListaMasVotadasPeliculas.Any(x => x.UrlPagina == ViewModel.UrlPelicula))
-                {
-                    await this.DisplayAlert("ZalviTro", "Por favor apoyar la aplicación dando like una vez, " +
-                                                           "esto nos permite ajustar y generar nuevas versiones con fixes acordes a las necesidades", "Ok");
-                    _ = Launcher.OpenAsync(new Uri(ZalviTro.App.Icomponentes.Globals.UrlSha));
-                    
-                    return;
-                }
-
-                bool elRespuesta = await dialog.Display("Reportar un enlace, ¿Seguro?",
-                    "Envíenos un correo a " + EnvioSms.CorreoSoporte + " y le enviaremos una corrección en caso de haber encontrado un error, o en caso de que no cargen los enlaces de esta película :)",
-                    "Reportar", "Cancelar", false);
-
-                if (elRespuesta)
-                {
-                    // At most one report per UTC calendar day: any entry in ListaControlEnviosWs
-                    // dated today blocks another e-mail and shows the "already reported" message
-                    // instead.
-                    if (Globals.ListaControlEnviosWs.Count(x => x.FechaUltimoEnvio.Date == DateTime.UtcNow.Date) < 1)
-                    {
-                        await new EnvioSms().EnviarCorreoSoporte("Reporte usuario", "Hola esta pelicula no carga enlaces :'(" +
-                            "Le envío la url: " + ViewModel.UrlPelicula,
-                            "SoporteLinks");
-                        await DisplayAlert("ZalviTro", "Correo enviado a soporte, agradecemos tu apoyo! " +
-                                                          "Será atendido",
-                            "OK");
-                        var appMinoNixInfoSend = new List<ControlEnvioModel>
-                        {
-                            new ControlEnvioModel()
-                            {
-                                Anio = DateTime.UtcNow.Year,
-                                Mes = DateTime.UtcNow.Month,
-                                Dia = DateTime.UtcNow.Day,
-                                Tipoenvio = (int)TipoEnvio.ReportarEnlace
-                            }
-                        };
-                        // The control record is stored only when this key is null or empty.
-                        if (string.IsNullOrEmpty(Globals.KeyValidaEnvioMovilAppMinoNixInformes))
-                        {
-                            await Utilidades.ControlEnviosAsync(
-                                appMinoNixInfoSend,
-                                TipoEnvio.ReportarEnlace,
-                                TipoControlEnvio.Usuario);
-
-                        }
-                    }
-                    else
-                    {
-                        await DisplayAlert("ZalviTro", "Se realizó el reporte el día de hoy, agradecemos tu apoyo! " +
-                                                          "Será atendido",
-                            "OK");
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-
-            }
         }
     }
 }

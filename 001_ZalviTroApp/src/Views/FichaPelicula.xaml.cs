@@ -240,6 +240,7 @@ namespace ZalviTro.App.Views
                         new EffectsTransformation()
                     });
                     await DataAccess.Utils.DescargarImagen(Model.Urlimagenportada);
+                    _episodiosVisitados = await _dao.ObtenerEpisodiosVisitados(Model.Peliculaid);
                     EpisodioElegido = null;
                     // Assigning TemporadaElegida also rebuilds ModelEpisodios through its setter,
                     // so the episode list follows the first season in the list as received, while

@@ -1,5 +1,5 @@
 using System;
-using ZalviTro.App.Common;
+using ZalviTro.App.Helpers.Constants;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

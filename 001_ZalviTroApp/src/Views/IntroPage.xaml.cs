@@ -1,5 +1,6 @@
-using ZalviTro.App.AppServices;
+using ZalviTro.App.Helpers.Constants;
 using ZalviTro.SDK;
+using Polly;
 using System;
 using System.Linq;
 using System.Net.Http;

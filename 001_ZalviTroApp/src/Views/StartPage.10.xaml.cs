@@ -1,10 +1,6 @@
 #region Start-ups
 using FFImageLoading.Forms;
 using ZalviTro.App.Helpers.Constants;
-using ZalviTro.App.Helpers.Resources;
-using ZalviTro.App.Helpers.Services;
-using ZalviTro.SDK.Entities;
-using ZalviTro.SDK.Entities.Responses;
 using Plugin.FirebasePushNotification;
 using Plugin.StoreReview;
 using Syncfusion.ListView.XForms;
@@ -15,16 +11,8 @@ using Xamarin.Forms.Xaml;
 
 namespace ZalviTro.App.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class StartPage : ContentPage
     {
-        #region Constructors
-        public StartPage()
-        {
-            InitializeComponent();
-        } 
-        #endregion
-
         #region Templates
         /// <summary>
         /// Builds the poster card for each list item: a fixed-height image inside a rounded frame.

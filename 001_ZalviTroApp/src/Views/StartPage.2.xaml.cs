@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace ZalviTro.App.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class StartPage : ContentPage
     {
         private StartPage ParentPage;
@@ -36,11 +35,6 @@ namespace ZalviTro.App.Views
         private SfListView lvRandom;
         private StackLayout AdmobBanner2;
         private Frame pMantenimiento;
-
-        public StartPage()
-        {
-            InitializeComponent();
-        }
 
         /// <summary>
         /// pContenido and btnReintentar start hidden and pLoading starts running; the loading
@@ -282,5 +276,28 @@ namespace ZalviTro.App.Views
             }
             return Color.Default;
         }
+
+        private class PosterTemplateLoader
+        {
+            public StartPage root;
+            public object[] parentValues;
+            public virtual object LoadDataTemplate() => root.CreatePosterView();
+        }
+        private class DestacadosTemplateLoader : PosterTemplateLoader { public override object LoadDataTemplate() => root.CreateRotatorItem(); }
+        private class PelisTopTemplateLoader : PosterTemplateLoader { public override object LoadDataTemplate() => root.PlantillaTop().CreateContent(); }
+        private class SeriesTopTemplateLoader : PelisTopTemplateLoader { }
+        private class RecientesTemplateLoader : PosterTemplateLoader { }
+        private class ClasicosTemplateLoader : PosterTemplateLoader { }
+        private class MejoresPuntuadosTemplateLoader : PosterTemplateLoader { }
+        private class AccionTemplateLoader : PosterTemplateLoader { }
+        private class AnimacionTemplateLoader : PosterTemplateLoader { }
+        private class CienciaFiccionTemplateLoader : PosterTemplateLoader { }
+        private class ComediaTemplateLoader : PosterTemplateLoader { }
+        private class DocumentalTemplateLoader : PosterTemplateLoader { }
+        private class DramaTemplateLoader : PosterTemplateLoader { }
+        private class TerrorTemplateLoader : PosterTemplateLoader { }
+        private class GuerraTemplateLoader : PosterTemplateLoader { }
+        private class RomanceTemplateLoader : PosterTemplateLoader { }
+        private class AleatoriosTemplateLoader : PosterTemplateLoader { }
     }
 }

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace ZalviTro.App.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class StartPage : ContentPage
     {
         /// <summary>

@@ -1,3 +1,4 @@
+using ZalviTro.App.Helpers.Constants;
 using ZalviTro.SDK;
 using Plugin.StoreReview;
 using Polly;

@@ -1,4 +1,3 @@
-using ZalviTro.App.Controls;
 using ZalviTro.App.DataAccess;
 using ZalviTro.App.Models;
 using ZalviTro.App.ViewModels;

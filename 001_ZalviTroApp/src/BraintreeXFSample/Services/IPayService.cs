@@ -1,0 +1,6 @@
+namespace BraintreeXFSample.Services
+{
+    public interface IPayService
+    {
+    }
+}

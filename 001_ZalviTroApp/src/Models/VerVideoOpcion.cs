@@ -1,0 +1,11 @@
+namespace ZalviTro.App.Models
+{
+    public enum VerVideoOpcion
+    {
+        Normal,
+        WebVideo,
+        Descargar,
+        PlayerExterno,
+        Navegador
+    }
+}

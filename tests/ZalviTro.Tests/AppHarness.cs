@@ -15,7 +15,7 @@ namespace ZalviTro.Tests
     /// <summary>Runs the app as the README's start command does: the API stand-in as its own process, the app on the stand-in host.</summary>
     public static class AppHarness
     {
-        public const int Port = 5181;
+        public static readonly int Port = int.TryParse(Environment.GetEnvironmentVariable("ZALVITRO_TEST_PORT"), out var p) ? p : 5181;
         static Process _server;
         static string _status;
 

@@ -1,0 +1,128 @@
+using System;
+using System.IdentityModel.Tokens.Jwt;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Microsoft.IdentityModel.Tokens;
+using Xamarin.Essentials;
+using Xunit;
+using ZalviTro.App.DataAccess;
+using ZalviTro.SDK;
+using ZApp = ZalviTro.App.App;
+
+namespace ZalviTro.Tests
+{
+    public class RulesTests
+    {
+        static void NewDevice() => Environment.SetEnvironmentVariable("ZALVITRO_DATA_DIR", Directory.CreateTempSubdirectory("zalvitro-rules").FullName);
+
+        static int Ads(ZalviTro.Host.HostSession s, string provider)
+        {
+            ZApp.ShowPopupAd();
+            return Regex.Matches(s.Poll(), Regex.Escape($"[ad] interstitial shown ({provider})")).Count;
+        }
+
+        /// <summary>A guarded route with this bearer token: 404 for an unknown title when the token is taken, 401 when refused.</summary>
+        static HttpStatusCode Guarded(string token)
+        {
+            using var http = new HttpClient { BaseAddress = new Uri(WSConstants.UrlEndPoint) };
+            if (token != null) http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
+            return http.GetAsync($"api/Peliculas/ObtenerPeli?guid={Guid.NewGuid()}").Result.StatusCode;
+        }
+
+        /// <summary>The app's token, signed with this key in the app's secure storage when one is given.</summary>
+        static TokenData Token(string key = null) => Task.Run(async () =>
+        {
+            if (key != null) await SecureStorage.SetAsync("TokenKey", key);
+            return await Utils.ConstruirToken();
+        }).Result;
+
+        [Fact]
+        public void AnuncioIxreVexSiempreAppLovinUnoPorMinutoYAdFreeORestringidoNoMuestran()
+        {
+            AppHarness.Server();
+            using var s = AppHarness.Open();
+            s.Poll();
+            try
+            {
+                ZApp.AdProviderId = 0;
+                Assert.Equal(2, Ads(s, "IxreVex") + Ads(s, "IxreVex"));
+                ZApp.AdFree = true;
+                Assert.Equal(0, Ads(s, "IxreVex"));
+                ZApp.AdFree = false;
+                ZApp.RestringirVisualizacionMedia = true;
+                Assert.Equal(0, Ads(s, "IxreVex"));
+                ZApp.RestringirVisualizacionMedia = false;
+
+                ZApp.AdProviderId = 1;
+                Assert.Equal(1, Ads(s, "AppLovin"));
+                Assert.Equal(0, Ads(s, "AppLovin"));
+                Preferences.Set("UltimoAdKey", DateTime.Now.AddSeconds(-61));
+                Assert.Equal(1, Ads(s, "AppLovin"));
+            }
+            finally
+            {
+                ZApp.AdFree = ZApp.RestringirVisualizacionMedia = false;
+            }
+        }
+
+        [Fact]
+        public void SaldoDePremiosYOpcionDeVideoSeGuardanEnElDispositivo()
+        {
+            NewDevice();
+            ZApp.RewardManager.AsignarSaldo(3);
+            ZApp.RewardManager.AsignarSaldo(0);
+            ZApp.RewardManager.DescontarUnidad();
+            Assert.Equal(2, ZApp.RewardManager.ObtenerSaldo());
+
+            Assert.Equal(0, ZApp.VideoDefaultOption.ObtenerIndexDefault());
+            ZApp.VideoDefaultOption.SetIndexDefault(2);
+            Assert.Equal(2, ZApp.VideoDefaultOption.ObtenerIndexDefault());
+        }
+
+        [Fact]
+        public void SubscribirseAlternaElTemaSinTocarOtros()
+        {
+            NewDevice();
+            Utils.Subscribirse("t1");
+            Assert.True(Utils.EstaSubscrito("t1"));
+            Assert.False(Utils.EstaSubscrito("t2"));
+            Utils.Subscribirse("t1");
+            Assert.False(Utils.EstaSubscrito("t1"));
+        }
+
+        [Fact]
+        public void TokenVenceDosMinutosTrasLaHoraDelServidorYSoloValeConLaClaveCompartida()
+        {
+            AppHarness.Server();
+            using var s = AppHarness.Open();
+            var antes = DateTime.UtcNow;
+            var t = Token();
+
+            var jwt = new JwtSecurityTokenHandler().ReadJwtToken(t.Token);
+            Assert.Equal(t.Expiracion.ToUniversalTime(), jwt.ValidTo, TimeSpan.FromSeconds(1));
+            Assert.InRange((jwt.ValidTo - antes).TotalSeconds, 110, 125);
+            Assert.Equal(HttpStatusCode.NotFound, Guarded(t.Token));
+
+            Assert.Equal(HttpStatusCode.Unauthorized, Guarded(Token("a-key-the-server-does-not-share-with-the-app").Token));
+        }
+
+        [Fact]
+        public void RutaProtegidaRechazaSinTokenOConTokenVencido()
+        {
+            AppHarness.Server();
+            var key = new SymmetricSecurityKey(Encoding.UTF8.GetBytes(WSConstants.TokenKey));
+            var vencido = new JwtSecurityTokenHandler().WriteToken(new JwtSecurityToken(
+                claims: new[] { new System.Security.Claims.Claim(System.Security.Claims.ClaimTypes.Role, "Usuario") },
+                notBefore: DateTime.UtcNow.AddMinutes(-5), expires: DateTime.UtcNow.AddSeconds(-5),
+                signingCredentials: new SigningCredentials(key, SecurityAlgorithms.HmacSha256)));
+
+            Assert.Equal(HttpStatusCode.Unauthorized, Guarded(null));
+            Assert.Equal(HttpStatusCode.Unauthorized, Guarded(vencido));
+        }
+    }
+}

@@ -148,6 +148,10 @@ namespace ZalviTro.App.Views
             // Genres are loaded before the search so the filter chips exist when results arrive.
             ModelGeneros = new ObservableCollection<GeneroDTO>(await App.PeliculasClient.ObtenerGenerosAsync(string.Empty));
 
+            // Appearing fires again on each return to the page; start from page 1 so the results
+            // are not appended a second time.
+            PageIndex = 1;
+            Model = new ObservableCollection<PeliculaPreviewDTO>();
             await Buscar();
         }
 

@@ -99,7 +99,7 @@ pel.MapGet("/ObtenerPeliculasConsultaV2", (HttpRequest r, int pageIndex, int pag
 {
     var q = Catalog(catalogo ?? TipoCatalogo.Cuevana3).Where(f => string.IsNullOrWhiteSpace(texto) || Has(f.Titulo, texto.Trim()) || Has(f.Original, texto.Trim()))
         .Where(f => anio == null || f.Estreno.Year == anio).Where(f => generos.All(f.Generos.Contains));
-    q = orden switch { OrdenPeliculas.FechaDesc => q.OrderByDescending(f => f.Estreno), OrdenPeliculas.FechaAsc => q.OrderBy(f => f.Estreno), _ => q.OrderByDescending(f => f.Registro) };
+    q = orden switch { OrdenPeliculas.FechaDesc => q.OrderByDescending(f => f.Estreno), OrdenPeliculas.FechaAsc => q.OrderBy(f => f.Registro), _ => q.OrderByDescending(f => f.Registro) };
     var size = Math.Clamp(pageSize, 1, 100);
     return J(new PeliculaPreviewDTODataCollection { Total = q.Count(), Items = q.Skip((Math.Max(pageIndex, 1) - 1) * size).Take(size).Select(f => Preview(r, f)).ToList() });
 });

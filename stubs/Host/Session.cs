@@ -416,7 +416,8 @@ public sealed class HostSession : IDisposable
 
     static bool Shown(Element e)
     {
-        for (; e != null && e is not Page; e = e.Parent)
+        // An open popup shows over the page (the real overlay), whatever its layout's own visibility.
+        for (; e != null && e is not Page && Prop(e, "IsOpen") is not true; e = e.Parent)
             if (e is VisualElement { IsVisible: false }) return false;
         return true;
     }

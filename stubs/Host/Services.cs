@@ -1,4 +1,6 @@
 // Stands in for the Android head's services (002_ZalviTroAppDroid/src/Services): each prints what the phone would do.
+using BraintreeXFSample.Models;
+using BraintreeXFSample.Services;
 using Xamarin.Forms;
 using ZalviTro.App.Models;
 using ZalviTro.App.Services;
@@ -12,6 +14,7 @@ public static class HostServices
     public static string DataDir => Path.GetFullPath(Env("ZALVITRO_DATA_DIR", "data"));
     public static readonly StatusBar Bar = new();
     public static string[] BannedAdDomains;
+    public static DropIn Pay { get; private set; }
 
     public static void Register(HostSession s)
     {
@@ -25,6 +28,7 @@ public static class HostServices
         DependencyService.RegisterSingleton<IGoogleManager>(new Google(s.Loop));
         DependencyService.RegisterSingleton<IAppLovinInterstitialAds>(new AppLovin());
         DependencyService.RegisterSingleton<IIxreVexInterstitialAds>(new IxreVex());
+        DependencyService.RegisterSingleton<IPayService>(Pay = new DropIn(s.Loop));
         s.Status.Add(() => Bar.Hidden ? "status bar: hidden" : null);
     }
 
@@ -81,6 +85,16 @@ public static class HostServices
             Console.WriteLine($"[google] signed in as {user.Email}");
             loop.Post(_ => onLoginComplete(user, string.Empty), null);
         }
+    }
+
+    // The Braintree drop-in UI's result, as its activity would return it on the main thread: a nonce
+    // (Finish) or an error (Fail). The payment itself is the server's checkout, which answers unpaid.
+    public sealed class DropIn(MainLoop loop) : IPayService
+    {
+        public event EventHandler<DropUIResult> OnDropUISuccessful;
+        public event EventHandler<string> OnDropUIError;
+        public void Finish(string nonce, string type) => loop.Post(_ => OnDropUISuccessful?.Invoke(this, new DropUIResult { Nonce = nonce, Type = type }), null);
+        public void Fail(string error) => loop.Post(_ => OnDropUIError?.Invoke(this, error), null);
     }
 
     sealed class AppLovin : IAppLovinInterstitialAds

@@ -36,6 +36,10 @@ namespace ZalviTro.App.Views
             BindingContext = this;
             Model = new UserInfoDTO();
             this.Appearing += UserProfilePage_Appearing;
+            // The drop-in's result reaches the page shown now; no platform service, no drop-in.
+            _payService = DependencyService.Get<BraintreeXFSample.Services.IPayService>();
+            this.Appearing += (s, e) => { if (_payService != null) { _payService.OnDropUISuccessful += OnDropUISuccessful; _payService.OnDropUIError += OnDropUIError; } };
+            this.Disappearing += (s, e) => { if (_payService != null) { _payService.OnDropUISuccessful -= OnDropUISuccessful; _payService.OnDropUIError -= OnDropUIError; } };
             nuevaCompra.IsVisible = App.PermiteSuscripciones;
             this.nav = _nav;
         }
@@ -227,6 +231,7 @@ namespace ZalviTro.App.Views
                     if (ps.Success) {
                         Model = await _seguridadClient.ObtenerInfoUsuarioAsync(App.UserManager.LoggedUserId);
                         App.AdFree = Model.AccesoPremium;
+                        Buttons();
 
                         await Application.Current.MainPage.DisplayAlert(ps.Message, $"Pago autorizado: el Token es {e.Nonce} por {e.Type}", "Ok");
                     } else {

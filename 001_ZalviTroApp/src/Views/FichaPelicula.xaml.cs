@@ -197,13 +197,7 @@ namespace ZalviTro.App.Views
                 btnVerPelicula.IsVisible = Model == null || !Model.Guidpelicula.HasValue;
                 pickerTemporadas.IsVisible = Model != null && Model.Tipo == Tipo.Serie;
 
-                if (Model != null)
-                {
-                    btnVerPelicula.IsVisible = !Model.Guidpelicula.HasValue;
-                    pickerTemporadas.IsVisible = Model.Tipo == Tipo.Serie;
-                    await IconoMarcador();
-                }
-                else
+                if (Model == null)
                 {
                     var token = await DataAccess.Utils.ConstruirToken();
 
@@ -224,6 +218,14 @@ namespace ZalviTro.App.Views
                     Model = await _retryPolicyFicha.ExecuteAsync(() => client.ObtenerPeliAsync(_peli));
 
                     btnVerIndicator.IsBusy = btnVerIndicator.IsVisible = false;
+                    btnVerImagen.IsVisible = true;
+                }
+                if (Model != null)
+                {
+                    btnVerPelicula.IsVisible = Model.Tipo == Tipo.Pelicula;
+                    PermiteMasOpciones = Model.ServidoresOpcionales?.Count > 0;
+                    pickerTemporadas.IsVisible = Model.Tipo == Tipo.Serie;
+                    await IconoMarcador();
                 }
 
                 // Only a series with at least one season fills the season picker; films and empty
@@ -244,10 +246,11 @@ namespace ZalviTro.App.Views
                     EpisodioElegido = null;
                     // Assigning TemporadaElegida also rebuilds ModelEpisodios through its setter,
                     // so the episode list follows the first season in the list as received, while
-                    // the picker below is sorted by season number.
-                    TemporadaElegida = Model.Temporadas.FirstOrDefault();
+                    // the picker is sorted by season number; the picker is filled first, since a new
+                    // list clears its selection (and, through the binding, TemporadaElegida).
                     TemporadasModel =
                         new ObservableCollection<TemporadaDTO>(Model.Temporadas.OrderBy(o => o.Numerotemporada));
+                    TemporadaElegida = Model.Temporadas.FirstOrDefault();
                 }
                 else
                 {
@@ -500,6 +503,7 @@ namespace ZalviTro.App.Views
                 // over it.
                 await Task.Delay(100);
                 EpisodioElegido = (EpisodioDTO) e.ItemData;
+                PermiteMasOpciones = EpisodioElegido.Servidoresopcionales?.Count > 0;
                 popupLayout.PopupView.HeaderTitle = EpisodioElegido.Nombreepisodio;
                 popupLayout.Show(false);
             }

@@ -160,7 +160,7 @@ seg.MapGet("/ObtenerEstadoServicioV2", (HttpRequest r, int version, Guid? userGu
         Mensajemantenimiento = s == "maintenance" ? cfg["ZALVITRO_MAINTENANCE_MESSAGE"] : null,
         Requiereactualizacion = s == "update", Versionplaystore = s == "update" ? cfg["ZALVITRO_STORE_VERSION"] ?? "999.0" : "1.0",
         Requieremigracionapk = s == "migration", Urlnuevaapk = s == "migration" ? cfg["ZALVITRO_NEW_APK_URL"] ?? "https://example.com/app-nueva.apk" : null,
-        Urlbasefembedapi = Abs(r, "/api/source/"), Difuminarcaratulas = false, Adunitsreward = 3, PermitirSubscripciones = true, AdProviderId = 1,
+        Urlbasefembedapi = Abs(r, "/api/source/"), Urlbasecuevana3providerapi = "https://example.com/embed/", Difuminarcaratulas = false, Adunitsreward = 3, PermitirSubscripciones = true, AdProviderId = 1,
         BannedAdSources = ["ads.example.com"], AdsFree = Premium(UserOf(userGuid))
     });
 });

@@ -204,6 +204,7 @@ public sealed class Stage : INavigation
     List<Page> _shown = new();
     bool _syncing, _again;
     public Action<Exception> Crashed;
+    public Action<Page> Appearing;
     public int Version { get; private set; }
 
     public Stage(Application app)
@@ -263,7 +264,7 @@ public sealed class Stage : INavigation
                 for (int i = old.Count - 1; i >= 0; i--)
                     if (!now.Contains(old[i])) Safe(((IPageController)old[i]).SendDisappearing);
                 foreach (var p in now)
-                    if (!old.Contains(p)) { p.IsPlatformEnabled = true; Safe(((IPageController)p).SendAppearing); }
+                    if (!old.Contains(p)) { p.IsPlatformEnabled = true; Appearing?.Invoke(p); Safe(((IPageController)p).SendAppearing); }
             } while (_again);
         }
         finally { _syncing = false; }

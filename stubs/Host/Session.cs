@@ -52,6 +52,20 @@ public sealed class HostSession : IDisposable
             $"prompt {Q(a.Title)} {Q(a.Message)} (answer TEXT enters it)", new[] { a.Accept, a.Cancel }, null, a.SetResult, true)));
     }
 
+    // Like the Android renderers: a web view answers scripts (WebViews); a picker asked for focus, shown or not, opens its list as a dialog.
+    readonly ConditionalWeakTable<Picker, object> _pickers = new();
+    void Attach(Element e)
+    {
+        WebViews.Attach(e);
+        if (e is Picker p && !_pickers.TryGetValue(p, out _))
+        {
+            _pickers.Add(p, null);
+            p.FocusChangeRequested += (_, a) => { if (!a.Focus) return; a.Result = true; Open(new Dialog($"picker {Q(p.Title)}", p.Items.Append("Cancelar").ToArray(), "Cancelar",
+                t => { if (p.Items.IndexOf(t) is var i && i >= 0) p.SelectedIndex = i; })); };
+        }
+        foreach (var c in Children(e)) Attach(c);
+    }
+
     static Exception Inner(Exception e) => e is TargetInvocationException { InnerException: { } i } ? Inner(i) : e;
 
     void Open(Dialog d)
@@ -72,7 +86,7 @@ public sealed class HostSession : IDisposable
     {
         App = _create();
         _appAsm = App.GetType().Assembly;
-        Stage = new Stage(App) { Crashed = Loop.Crashed };
+        Stage = new Stage(App) { Crashed = Loop.Crashed, Appearing = Attach };
         Loop.AfterWork = Stage.Sync;
         App.SendStart();
         Stage.Sync();
@@ -312,7 +326,7 @@ public sealed class HostSession : IDisposable
             case ProgressBar p: return p.Progress.ToString("0.##");
             case Image i: return Src(i.Source);
             case ImageButton i: return Src(i.Source);
-            case WebView w: return Src(w.Source);
+            case WebView w: return Src(w.Source) + (WebViews.Position(w) is double at ? $" (video at {at.ToString(System.Globalization.CultureInfo.InvariantCulture)}s)" : "");
             case MenuItem m: return Q(m.Text);
         }
         if (e.GetType().Assembly == typeof(Element).Assembly) return null;

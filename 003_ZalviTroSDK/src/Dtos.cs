@@ -278,27 +278,8 @@ namespace ZalviTro.SDK
         public long[] GaleriaIds { get; set; }
     }
 
-    public class RegistrarPagoCommand
+    /// <summary>The payment the drop-in UI sends to checkout: the fields of App1.ViewModels.CheckOut.</summary>
+    public class RegistrarPagoCommand : App1.ViewModels.CheckOut
     {
-        [JsonProperty("userId")]
-        public Guid UserId { get; set; }
-
-        [JsonProperty("servicioId")]
-        public long ServicioId { get; set; }
-
-        [JsonProperty("nonce")]
-        public string Nonce { get; set; }
-
-        [JsonProperty("subtotal")]
-        public decimal Subtotal { get; set; }
-
-        [JsonProperty("taxes")]
-        public decimal Taxes { get; set; }
-
-        [JsonProperty("total")]
-        public decimal Total { get; set; }
-
-        [JsonProperty("type")]
-        public string Type { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 // Stands in for the Forms Android platform: the main thread, timers, Device services, the modal stack and page lifecycle.
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Reflection;
 using System.Security.Cryptography;
@@ -104,10 +105,14 @@ sealed class HttpWatch : IObserver<DiagnosticListener>, IObserver<KeyValuePair<s
     static HttpWatch _one;
     public static void Start() { if (_one == null) DiagnosticListener.AllListeners.Subscribe(_one = new HttpWatch()); }
     public void OnNext(DiagnosticListener l) { if (l.Name == "HttpHandlerDiagnosticListener") l.Subscribe(this); }
+    // A request is counted against the loop that sent it, so one still in flight from an earlier app does not unbalance the next.
+    readonly ConcurrentDictionary<object, MainLoop> _sent = new();
     public void OnNext(KeyValuePair<string, object> e)
     {
-        if (e.Key == "System.Net.Http.Request") Loop?.Http(1);
-        else if (e.Key == "System.Net.Http.Response") Loop?.Http(-1);
+        var id = e.Value?.GetType().GetProperty("LoggingRequestId")?.GetValue(e.Value);
+        if (id == null) return;
+        if (e.Key == "System.Net.Http.Request" && Loop is { } l && _sent.TryAdd(id, l)) l.Http(1);
+        else if (e.Key == "System.Net.Http.Response" && _sent.TryRemove(id, out var sent)) sent.Http(-1);
     }
     public void OnCompleted() { }
     public void OnError(Exception error) { }

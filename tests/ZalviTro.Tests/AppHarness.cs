@@ -61,7 +61,8 @@ namespace ZalviTro.Tests
         {
             if (newDevice)
                 Environment.SetEnvironmentVariable("ZALVITRO_DATA_DIR", Directory.CreateTempSubdirectory("zalvitro-test").FullName);
-            var s = new HostSession(() => new ZalviTro.App.App()) { Echo = false, MaxItems = 50 };
+            foreach (var popup in SfPopupLayout.OpenPopups) popup.Dismiss(); // left open by an earlier app in this process
+            var s = new HostSession(() => new ZalviTro.App.App()) { Echo = false, MaxItems = 50, Quiet = TimeSpan.FromMilliseconds(800) };
             HostServices.Register(s);
             s.OpenPopups = () => SfPopupLayout.OpenPopups;
             Started = s.Start();

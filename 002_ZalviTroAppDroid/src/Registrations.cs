@@ -13,6 +13,7 @@ using Xamarin.Forms;
 [assembly: Dependency(typeof(PlayVideoIntentService))]
 [assembly: Dependency(typeof(ClearFragmentManagerService))]
 [assembly: Dependency(typeof(GoogleManager))]
+[assembly: Dependency(typeof(PayService))]
 [assembly: Dependency(typeof(AppLovinInterstitialAdsImplementation))]
 [assembly: Dependency(typeof(InterstitialIxreVex))]
 [assembly: ExportRenderer(typeof(AppLovinBannerControl), typeof(ApLovinBannerAdRender))]

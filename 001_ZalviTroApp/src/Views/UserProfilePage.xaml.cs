@@ -36,10 +36,10 @@ namespace ZalviTro.App.Views
             BindingContext = this;
             Model = new UserInfoDTO();
             this.Appearing += UserProfilePage_Appearing;
-            // The drop-in's result reaches the page shown now; no platform service, no drop-in.
+            // The drop-in's result reaches the page shown now.
             _payService = DependencyService.Get<BraintreeXFSample.Services.IPayService>();
-            this.Appearing += (s, e) => { if (_payService != null) { _payService.OnDropUISuccessful += OnDropUISuccessful; _payService.OnDropUIError += OnDropUIError; } };
-            this.Disappearing += (s, e) => { if (_payService != null) { _payService.OnDropUISuccessful -= OnDropUISuccessful; _payService.OnDropUIError -= OnDropUIError; } };
+            this.Appearing += (s, e) => { _payService.OnDropUISuccessful += OnDropUISuccessful; _payService.OnDropUIError += OnDropUIError; };
+            this.Disappearing += (s, e) => { _payService.OnDropUISuccessful -= OnDropUISuccessful; _payService.OnDropUIError -= OnDropUIError; };
             nuevaCompra.IsVisible = App.PermiteSuscripciones;
             this.nav = _nav;
         }

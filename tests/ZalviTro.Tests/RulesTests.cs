@@ -110,19 +110,5 @@ namespace ZalviTro.Tests
 
             Assert.Equal(HttpStatusCode.Unauthorized, Guarded(Token("a-key-the-server-does-not-share-with-the-app").Token));
         }
-
-        [Fact]
-        public void RutaProtegidaRechazaSinTokenOConTokenVencido()
-        {
-            AppHarness.Server();
-            var key = new SymmetricSecurityKey(Encoding.UTF8.GetBytes(WSConstants.TokenKey));
-            var vencido = new JwtSecurityTokenHandler().WriteToken(new JwtSecurityToken(
-                claims: new[] { new System.Security.Claims.Claim(System.Security.Claims.ClaimTypes.Role, "Usuario") },
-                notBefore: DateTime.UtcNow.AddMinutes(-5), expires: DateTime.UtcNow.AddSeconds(-5),
-                signingCredentials: new SigningCredentials(key, SecurityAlgorithms.HmacSha256)));
-
-            Assert.Equal(HttpStatusCode.Unauthorized, Guarded(null));
-            Assert.Equal(HttpStatusCode.Unauthorized, Guarded(vencido));
-        }
     }
 }

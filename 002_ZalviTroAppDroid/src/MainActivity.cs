@@ -23,6 +23,10 @@ namespace ZalviTro.App.Droid
             ActivityCurrentActivity = this;
             Xamarin.Essentials.Platform.Init(this, savedInstanceState);
             Forms.Init(this, savedInstanceState);
+            FFImageLoading.Forms.Platform.CachedImageRenderer.Init(true);
+            Syncfusion.XForms.Android.PopupLayout.SfPopupLayoutRenderer.Init();
+            Com.Applovin.Sdk.AppLovinSdk.GetInstance(this).MediationProvider = "max";
+            Com.Applovin.Sdk.AppLovinSdk.InitializeSdk(this);
             FirebasePushNotificationManager.Initialize(this, false);
 
             MessagingCenter.Subscribe<VerVideoPage>(this, "allowLandScapePortrait", p => RequestedOrientation = ScreenOrientation.Sensor);

@@ -50,22 +50,33 @@ namespace ZalviTro.Tests
         [Fact]
         public void PeliculaSeVeEnElAppYRetomaDondeQuedoConEntradaEnElHistorial()
         {
-            using var s = OpenTitle(5);
-            s.Execute("tap btnVerPelicula");
-            s.Execute("tap btnVerAqui");
-            var player = s.Execute("tap Aceptar");
-            Assert.Contains("== modal 1: VerVideoPage", player);
-            Assert.True(VideoAt(player) < 1);
+            // A phone set to Spanish, the app's own language: "1,5", not "1.5".
+            var (culture, defaultCulture) = (CultureInfo.CurrentCulture, CultureInfo.DefaultThreadCurrentCulture);
+            CultureInfo.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("es-ES");
+            try
+            {
+                using var s = OpenTitle(5);
+                s.Execute("tap btnVerPelicula");
+                s.Execute("tap btnVerAqui");
+                var player = s.Execute("tap Aceptar");
+                Assert.Contains("== modal 1: VerVideoPage", player);
+                Assert.True(VideoAt(player) < 1);
 
-            s.Execute("wait 1.5");
-            s.Execute("back");
-            s.Execute("answer Sí");
-            s.Execute("tap btnVerPelicula");
-            s.Execute("tap btnVerAqui");
-            Assert.True(VideoAt(s.Execute("tap Aceptar")) >= 1.5);
+                s.Execute("wait 1.5");
+                s.Execute("back");
+                s.Execute("answer Sí");
+                s.Execute("tap btnVerPelicula");
+                s.Execute("tap btnVerAqui");
+                Assert.InRange(VideoAt(s.Execute("tap Aceptar")), 1.5, 10);
 
-            var historial = System.Threading.Tasks.Task.Run(() => new HistorialDAO().ObtenerHistorial()).Result;
-            Assert.Equal("Night of the Living Dead", Assert.Single(historial).titulo);
+                var historial = System.Threading.Tasks.Task.Run(() => new HistorialDAO().ObtenerHistorial()).Result;
+                Assert.Equal("Night of the Living Dead", Assert.Single(historial).titulo);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+                CultureInfo.DefaultThreadCurrentCulture = defaultCulture;
+            }
         }
 
         [Fact]

@@ -151,7 +151,7 @@ namespace ZalviTro.App.DataAccess
                                 video.currentTime={xx};
                             }
                         </script>"
-            .Replace("{x}", url).Replace("{xx}", position.ToString());
+            .Replace("{x}", url).Replace("{xx}", position.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
 
             return new RespuestaProcesoVideo()

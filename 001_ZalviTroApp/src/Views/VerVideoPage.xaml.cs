@@ -95,7 +95,7 @@ namespace ZalviTro.App.Views
 
                 // A value that does not parse as a float is dropped silently rather than
                 // overwriting the saved position with zero.
-                if (float.TryParse(posvidstring, out var posvidfloat))
+                if (float.TryParse(posvidstring, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var posvidfloat))
                     await _marcadoresDAO.GuardarPosicionVideo(_peliid, posvidfloat);
             }
             catch (Exception ex)

@@ -286,7 +286,9 @@ public sealed class Stage : INavigation
     public IReadOnlyList<Page> ModalStack => _modals;
     public IReadOnlyList<Page> NavigationStack => new List<Page>();
     public Task PushModalAsync(Page page) => PushModalAsync(page, true);
-    public Task PushModalAsync(Page page, bool animated) { _modals.Add(page); Sync(); return Task.CompletedTask; }
+    // As on Android: the page beneath gets Disappearing before the modal is added, so it does not reach
+    // the modal (a Shell passes it on to its presented page, the top modal); then the modal appears once.
+    public Task PushModalAsync(Page page, bool animated) { Safe(() => (Top as IPageController)?.SendDisappearing()); _modals.Add(page); Sync(); return Task.CompletedTask; }
     public Task<Page> PopModalAsync() => PopModalAsync(true);
     public Task<Page> PopModalAsync(bool animated)
     {

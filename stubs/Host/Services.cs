@@ -24,7 +24,6 @@ public static class HostServices
         DependencyService.RegisterSingleton<IPlayVideoIntentService>(new Player());
         DependencyService.RegisterSingleton<IStatusBar>(Bar);
         DependencyService.RegisterSingleton<IGlobalVariables>(new AdDomains());
-        DependencyService.RegisterSingleton<IClearFragmentManager>(new Fragments());
         DependencyService.RegisterSingleton<IGoogleManager>(new Google(s.Loop));
         DependencyService.RegisterSingleton<IAppLovinInterstitialAds>(new AppLovin());
         DependencyService.RegisterSingleton<IIxreVexInterstitialAds>(new IxreVex());
@@ -63,11 +62,6 @@ public static class HostServices
     sealed class AdDomains : IGlobalVariables
     {
         public void SetBannedAdDomains(string[] domains) => BannedAdDomains = domains;
-    }
-
-    sealed class Fragments : IClearFragmentManager
-    {
-        public void Clear() { }
     }
 
     // Answers a sign-in with the user of the settings, later on the main thread as the sign-in activity would.

@@ -1,4 +1,4 @@
-// Stands in for Plugin.StoreReview: an app-store review request is recorded and printed, nothing is sent to a store.
+// Stands in for Plugin.StoreReview: an app-store review request is printed, nothing is sent to a store.
 using System;
 using System.Threading.Tasks;
 
@@ -12,12 +12,8 @@ namespace Plugin.StoreReview
 
     public class StoreReviewImplementation
     {
-        /// <summary>How many review requests were made in this run.</summary>
-        public int RequestCount { get; private set; }
-
         public Task RequestReview(bool testMode)
         {
-            RequestCount++;
             Console.WriteLine($"[storereview] review requested (testMode={testMode})");
             return Task.CompletedTask;
         }

@@ -24,8 +24,6 @@ namespace Syncfusion.ListView.XForms
 
     public class ItemSelectionChangedEventArgs : EventArgs
     {
-        public IList<object> AddedItems { get; set; }
-        public IList<object> RemovedItems { get; set; }
     }
 
     public abstract class LayoutBase : BindableObject { }
@@ -118,7 +116,7 @@ namespace Syncfusion.ListView.XForms
                 foreach (var r in removed) SelectedItems.Remove(r);
                 foreach (var a in added) SelectedItems.Add(a);
                 if (SelectedItemTemplate != null) Rebuild();
-                SelectionChanged?.Invoke(this, new ItemSelectionChangedEventArgs { AddedItems = added, RemovedItems = removed });
+                SelectionChanged?.Invoke(this, new ItemSelectionChangedEventArgs());
             }
             ItemTapped?.Invoke(this, new ItemTappedEventArgs { ItemData = item, ItemType = ItemType.Record });
         }

@@ -1,7 +1,5 @@
 // Stands in for Xamarin.CommunityToolkit: the XCT.Init its initializer calls and the ObjectModel namespace the pages import.
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Collections.Specialized;
 
 namespace Xamarin.CommunityToolkit.Helpers
 {
@@ -16,10 +14,5 @@ namespace Xamarin.CommunityToolkit.ObjectModel
 {
     public class ObservableRangeCollection<T> : ObservableCollection<T>
     {
-        public void AddRange(IEnumerable<T> items)
-        {
-            foreach (var item in items) Items.Add(item);
-            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
-        }
     }
 }

@@ -1,5 +1,5 @@
 // Stands in for Xamarin.Essentials off a phone: Preferences and SecureStorage kept in JSON files under ZALVITRO_DATA_DIR (default ./data),
-// Browser/Launcher print what they would open, VersionTracking from ZALVITRO_APP_VERSION/ZALVITRO_APP_BUILD, DeviceDisplay.KeepScreenOn.
+// Browser prints what it would open, VersionTracking from ZALVITRO_APP_VERSION, DeviceDisplay.KeepScreenOn.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -64,17 +64,11 @@ namespace Xamarin.Essentials
         public static string Get(string key, string defaultValue) => Get<string>(key, defaultValue);
         public static bool Get(string key, bool defaultValue) => Get<bool>(key, defaultValue);
         public static int Get(string key, int defaultValue) => Get<int>(key, defaultValue);
-        public static long Get(string key, long defaultValue) => Get<long>(key, defaultValue);
-        public static double Get(string key, double defaultValue) => Get<double>(key, defaultValue);
-        public static float Get(string key, float defaultValue) => Get<float>(key, defaultValue);
         public static DateTime Get(string key, DateTime defaultValue) => Get<DateTime>(key, defaultValue);
 
         public static void Set(string key, string value) => Store.Set(Name, key, value);
         public static void Set(string key, bool value) => Store.Set(Name, key, value);
         public static void Set(string key, int value) => Store.Set(Name, key, value);
-        public static void Set(string key, long value) => Store.Set(Name, key, value);
-        public static void Set(string key, double value) => Store.Set(Name, key, value);
-        public static void Set(string key, float value) => Store.Set(Name, key, value);
         public static void Set(string key, DateTime value) => Store.Set(Name, key, value.ToBinary());
     }
 
@@ -91,21 +85,9 @@ namespace Xamarin.Essentials
     public static class Browser
     {
         public static Task OpenAsync(string uri) => OpenAsync(uri, BrowserLaunchMode.SystemPreferred);
-        public static Task OpenAsync(Uri uri) => OpenAsync(uri.AbsoluteUri, BrowserLaunchMode.SystemPreferred);
-        public static Task OpenAsync(Uri uri, BrowserLaunchMode launchMode) => OpenAsync(uri.AbsoluteUri, launchMode);
         public static Task OpenAsync(string uri, BrowserLaunchMode launchMode)
         {
             Console.WriteLine("[browser] " + uri);
-            return Task.CompletedTask;
-        }
-    }
-
-    public static class Launcher
-    {
-        public static Task OpenAsync(Uri uri) => OpenAsync(uri.AbsoluteUri);
-        public static Task OpenAsync(string uri)
-        {
-            Console.WriteLine("[launcher] " + uri);
             return Task.CompletedTask;
         }
     }
@@ -115,14 +97,11 @@ namespace Xamarin.Essentials
         const string Key = "VersionTracking.Versions";
 
         public static string CurrentVersion => Env("ZALVITRO_APP_VERSION", "1.0");
-        public static string CurrentBuild => Env("ZALVITRO_APP_BUILD", "1");
-        public static bool IsFirstLaunchEver { get; private set; }
 
         /// <summary>Records this version among the versions launched so far (kept with the preferences).</summary>
         public static void Track()
         {
             var seen = Preferences.Get(Key, string.Empty);
-            IsFirstLaunchEver = seen.Length == 0;
             if (Array.IndexOf(seen.Split('|'), CurrentVersion) < 0)
                 Preferences.Set(Key, seen.Length == 0 ? CurrentVersion : seen + "|" + CurrentVersion);
         }

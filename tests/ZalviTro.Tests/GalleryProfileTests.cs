@@ -40,6 +40,8 @@ namespace ZalviTro.Tests
 
             var galeria = s.Execute("tab 2");
             Assert.Contains("frameNotFound (hidden)", galeria);
+            Assert.Contains("Nanuk, el esquimal", galeria);
+            Assert.Contains("Los guardianes del bosque", galeria);
             Assert.True(galeria.IndexOf("Nanuk, el esquimal") < galeria.IndexOf("Los guardianes del bosque"), galeria);
 
             var ficha = s.Execute("pick listViewPopulares 1");

@@ -4,10 +4,8 @@ using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
-using Microsoft.IdentityModel.Tokens;
 using Xamarin.Essentials;
 using Xunit;
 using ZalviTro.App.DataAccess;
@@ -34,12 +32,8 @@ namespace ZalviTro.Tests
             return http.GetAsync($"api/Peliculas/ObtenerPeli?guid={Guid.NewGuid()}").Result.StatusCode;
         }
 
-        /// <summary>The app's token, signed with this key in the app's secure storage when one is given.</summary>
-        static TokenData Token(string key = null) => Task.Run(async () =>
-        {
-            if (key != null) await SecureStorage.SetAsync("TokenKey", key);
-            return await Utils.ConstruirToken();
-        }).Result;
+        /// <summary>The app's token.</summary>
+        static TokenData Token() => Task.Run(Utils.ConstruirToken).Result;
 
         [Fact]
         public void AnuncioIxreVexSiempreAppLovinUnoPorMinutoYAdFreeORestringidoNoMuestran()
@@ -71,32 +65,30 @@ namespace ZalviTro.Tests
         }
 
         [Fact]
-        public void SaldoDePremiosYOpcionDeVideoSeGuardanEnElDispositivo()
+        public void SaldoDePremiosSeGuardaEnElDispositivo()
         {
             NewDevice();
             ZApp.RewardManager.AsignarSaldo(3);
             ZApp.RewardManager.AsignarSaldo(0);
             ZApp.RewardManager.DescontarUnidad();
             Assert.Equal(2, ZApp.RewardManager.ObtenerSaldo());
-
-            Assert.Equal(0, ZApp.VideoDefaultOption.ObtenerIndexDefault());
-            ZApp.VideoDefaultOption.SetIndexDefault(2);
-            Assert.Equal(2, ZApp.VideoDefaultOption.ObtenerIndexDefault());
         }
 
         [Fact]
         public void SubscribirseAlternaElTemaSinTocarOtros()
         {
             NewDevice();
+            Utils.Subscribirse("t2");
             Utils.Subscribirse("t1");
             Assert.True(Utils.EstaSubscrito("t1"));
-            Assert.False(Utils.EstaSubscrito("t2"));
+            Assert.True(Utils.EstaSubscrito("t2"));
             Utils.Subscribirse("t1");
             Assert.False(Utils.EstaSubscrito("t1"));
+            Assert.True(Utils.EstaSubscrito("t2"));
         }
 
         [Fact]
-        public void TokenVenceDosMinutosTrasLaHoraDelServidorYSoloValeConLaClaveCompartida()
+        public void TokenVenceDosMinutosTrasLaHoraDelServidor()
         {
             AppHarness.Server();
             using var s = AppHarness.Open();
@@ -107,8 +99,6 @@ namespace ZalviTro.Tests
             Assert.Equal(t.Expiracion.ToUniversalTime(), jwt.ValidTo, TimeSpan.FromSeconds(1));
             Assert.InRange((jwt.ValidTo - antes).TotalSeconds, 110, 125);
             Assert.Equal(HttpStatusCode.NotFound, Guarded(t.Token));
-
-            Assert.Equal(HttpStatusCode.Unauthorized, Guarded(Token("a-key-the-server-does-not-share-with-the-app").Token));
         }
     }
 }

@@ -406,11 +406,26 @@ namespace ZalviTro.App.Views
 
         private object CargarPlantillaCapitulos()
         {
-            var nombre = new Label { HorizontalOptions = LayoutOptions.FillAndExpand, VerticalTextAlignment = TextAlignment.Center, MaxLines = 1 };
+            var nombre = new Label
+            {
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                VerticalTextAlignment = TextAlignment.Center,
+                MaxLines = 1
+            };
             nombre.SetBinding(Label.TextProperty, "Nombreepisodio");
-            var visto = new Label { Text = "Visto", VerticalTextAlignment = TextAlignment.Center, TextColor = (Color)Application.Current.Resources["NaranjaCaltanex"] };
+            var visto = new Label
+            {
+                Text = "Visto",
+                VerticalTextAlignment = TextAlignment.Center,
+                TextColor = (Color)Application.Current.Resources["NaranjaCaltanex"]
+            };
             visto.SetBinding(IsVisibleProperty, "Visitado");
-            return new StackLayout { Orientation = StackOrientation.Horizontal, Padding = new Thickness(10, 0), Children = { nombre, visto } };
+            return new StackLayout
+            {
+                Orientation = StackOrientation.Horizontal,
+                Padding = new Thickness(10, 0),
+                Children = { nombre, visto }
+            };
         }
 
         /// <summary>
@@ -419,7 +434,12 @@ namespace ZalviTro.App.Views
         private object CargarPlantillaServidores()
         {
             INameScope scope = new NameScope();
-            var btnAyudaCast = new ImageButton { BackgroundColor = Color.Transparent, WidthRequest = 30, Source = "Help.png" };
+            var btnAyudaCast = new ImageButton
+            {
+                BackgroundColor = Color.Transparent,
+                WidthRequest = 30,
+                Source = "Help.png"
+            };
             btnAyudaCast.Clicked += BtnAyudaCast_OnClicked;
             var frameMasOpciones = CrearOpcion(scope, "btnMasOpciones", "Otros Servidores", "otherserver.png", BtnMasOpciones_OnClicked,
                 "Busque en otros servidores si no puede verlo en el principal. (Puede incluir publicidad de terceros.)");
@@ -451,13 +471,37 @@ namespace ZalviTro.App.Views
         {
             var boton = Nombrar(scope, nombre, new SfButton
             {
-                Text = texto, HeightRequest = 50, BackgroundColor = Color.SteelBlue, Padding = new Thickness(2), ShowIcon = true,
-                CornerRadius = new Thickness(5), HorizontalOptions = LayoutOptions.FillAndExpand, ImageSource = imagen
+                Text = texto,
+                HeightRequest = 50,
+                BackgroundColor = Color.SteelBlue,
+                Padding = new Thickness(2),
+                ShowIcon = true,
+                CornerRadius = new Thickness(5),
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                ImageSource = imagen
             });
             boton.Clicked += clicked;
-            var fila = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { new Label { Text = ayuda, FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label)) } } };
+            var fila = new StackLayout
+            {
+                Orientation = StackOrientation.Horizontal,
+                Children =
+                {
+                    new Label
+                    {
+                        Text = ayuda,
+                        FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label))
+                    }
+                }
+            };
             if (extra != null) fila.Children.Add(extra);
-            return new Frame { BorderColor = Color.Gray, HasShadow = true, Margin = new Thickness(1), Padding = new Thickness(2), Content = new StackLayout { Children = { boton, fila } } };
+            return new Frame
+            {
+                BorderColor = Color.Gray,
+                HasShadow = true,
+                Margin = new Thickness(1),
+                Padding = new Thickness(2),
+                Content = new StackLayout { Children = { boton, fila } }
+            };
         }
 
         private static T Nombrar<T>(INameScope scope, string nombre, T elemento) where T : Element

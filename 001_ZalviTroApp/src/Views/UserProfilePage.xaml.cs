@@ -38,8 +38,8 @@ namespace ZalviTro.App.Views
             this.Appearing += UserProfilePage_Appearing;
             // The drop-in's result reaches the page shown now.
             _payService = DependencyService.Get<BraintreeXFSample.Services.IPayService>();
-            this.Appearing += (s, e) => { _payService.OnDropUISuccessful += OnDropUISuccessful; _payService.OnDropUIError += OnDropUIError; };
-            this.Disappearing += (s, e) => { _payService.OnDropUISuccessful -= OnDropUISuccessful; _payService.OnDropUIError -= OnDropUIError; };
+            this.Appearing += UserProfilePage_Appearing_DropUI;
+            this.Disappearing += UserProfilePage_Disappearing;
             nuevaCompra.IsVisible = App.PermiteSuscripciones;
             this.nav = _nav;
         }
@@ -61,6 +61,16 @@ namespace ZalviTro.App.Views
             panelAward.IsVisible = Model.AccesoPremium;
 
             Buttons();
+        }
+
+        private void UserProfilePage_Appearing_DropUI(object sender, EventArgs e) {
+            _payService.OnDropUISuccessful += OnDropUISuccessful;
+            _payService.OnDropUIError += OnDropUIError;
+        }
+
+        private void UserProfilePage_Disappearing(object sender, EventArgs e) {
+            _payService.OnDropUISuccessful -= OnDropUISuccessful;
+            _payService.OnDropUIError -= OnDropUIError;
         }
 
         /// <summary>

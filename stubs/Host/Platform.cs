@@ -20,7 +20,8 @@ public sealed class MainLoop : SynchronizationContext
     public Action AfterWork;
 
     public bool OnMain => Thread.CurrentThread == Thread;
-    public bool Busy => Volatile.Read(ref _ops) > Volatile.Read(ref _stuck) || Volatile.Read(ref _http) > 0;
+    // A continuation the main thread hands to the thread pool (an await begun off the main thread) counts until it runs.
+    public bool Busy => Volatile.Read(ref _ops) > Volatile.Read(ref _stuck) || Volatile.Read(ref _http) > 0 || ThreadPool.PendingWorkItemCount > 0;
     public override SynchronizationContext CreateCopy() => this;
     public override void OperationStarted() => Interlocked.Increment(ref _ops);
     public override void OperationCompleted() { if (Interlocked.Decrement(ref _ops) < _stuck) _stuck = _ops; }

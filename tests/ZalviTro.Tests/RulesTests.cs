@@ -24,11 +24,11 @@ namespace ZalviTro.Tests
             return Regex.Matches(s.Poll(), Regex.Escape($"[ad] interstitial shown ({provider})")).Count;
         }
 
-        /// <summary>A guarded route with this bearer token: 404 for an unknown title when the token is taken, 401 when refused.</summary>
+        /// <summary>A guarded route with this bearer token: 404 for an unknown title when the token is taken.</summary>
         static HttpStatusCode Guarded(string token)
         {
             using var http = new HttpClient { BaseAddress = new Uri(WSConstants.UrlEndPoint) };
-            if (token != null) http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
+            http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
             return http.GetAsync($"api/Peliculas/ObtenerPeli?guid={Guid.NewGuid()}").Result.StatusCode;
         }
 

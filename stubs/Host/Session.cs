@@ -70,7 +70,9 @@ public sealed class HostSession : IDisposable
 
     void Open(Dialog d)
     {
-        if (Loop.OnMain) _dialogs.Add(d); else Loop.Post(_ => _dialogs.Add(d), null);
+        // Android builds a dialog on the UI thread's looper only: asked from another thread, the request throws.
+        if (!Loop.OnMain) throw new InvalidOperationException("Can't create handler inside thread that has not called Looper.prepare()");
+        _dialogs.Add(d);
     }
 
     public void Dispose()

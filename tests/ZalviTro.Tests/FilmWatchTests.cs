@@ -59,7 +59,8 @@ namespace ZalviTro.Tests
                 s.Execute("tap btnVerAqui");
                 var player = s.Execute("tap Aceptar");
                 Assert.Contains("== modal 1: VerVideoPage", player);
-                Assert.True(VideoAt(player) < 1);
+                // from the start: the screen comes after the host's 0.8 s of quiet, and stays below the resume's 1.5 s
+                Assert.True(VideoAt(player) < 1.5, player);
 
                 s.Execute("wait 1.5");
                 s.Execute("back");
@@ -92,6 +93,13 @@ namespace ZalviTro.Tests
             Assert.Contains("[2]* SfSegmentItem", s.Execute("answer Servidor 3"));
             s.Execute("pick SfSegmentedControl 1");
             Assert.Contains("[player] https://example.org/videos/living-dead.mp4", s.Execute("tap Aceptar"));
+
+            s.Execute("tap btnVerPelicula");
+            s.Execute("tap btnVerAqui");
+            AppHarness.StopServer();
+            var sinRed = s.Execute("tap Aceptar");
+            Assert.Contains("[toast] Connection refused", sinRed);
+            Assert.DoesNotContain("[crash]", sinRed);
         }
 
         [Fact]

@@ -120,6 +120,17 @@ namespace ZalviTro.Tests
             Assert.Contains("Pago registrado", pagado);
             Assert.Contains("¡Tu cuenta está libre de anuncios!", pagado);
             Assert.True(ZalviTro.App.App.AdFree);
+
+            // offline: the profile tells why it has no data, and terms wait for it
+            s.Execute("answer Ok");
+            s.Execute("back");
+            AppHarness.StopServer();
+            Assert.Contains("dialog: alert \"Error\" \"Connection refused", s.Execute("tap btnUserInfo"));
+            s.Execute("answer OK");
+            s.Execute("pick SfTabView 1");
+            var terminos = s.Execute("tap btnTerms");
+            Assert.DoesNotContain("[crash]", terminos);
+            Assert.Contains("== modal 1: UserProfilePage", terminos);
         }
 
         [Fact]

@@ -58,6 +58,10 @@ namespace ZalviTro.Tests
                 Assert.Contains("[toast] No se pudo conectar", caido);
                 Assert.Contains("Button btnReintentar: \"Reintentar\"", caido);
                 Assert.Contains("StackLayout pContenido (hidden)", caido);
+                var buscar = s.Execute("tab 1");
+                Assert.Contains("[toast] Connection refused", buscar);
+                Assert.DoesNotContain("[crash]", buscar);
+                s.Execute("tab 0");
 
                 AppHarness.Server();
                 var reintento = s.Execute("tap btnReintentar");

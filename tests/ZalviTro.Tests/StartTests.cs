@@ -44,6 +44,11 @@ namespace ZalviTro.Tests
             Environment.SetEnvironmentVariable("ZALVITRO_APP_VERSION", "999.0");
             try { using (AppHarness.Open()) Assert.Contains("== PolicyPage ==", AppHarness.Started); }
             finally { Environment.SetEnvironmentVariable("ZALVITRO_APP_VERSION", null); }
+            // versions compare part by part: an installed 1.10 is newer than the store's 1.9
+            Environment.SetEnvironmentVariable("ZALVITRO_STORE_VERSION", "1.9");
+            Environment.SetEnvironmentVariable("ZALVITRO_APP_VERSION", "1.10");
+            try { AppHarness.StopServer(); AppHarness.Server("update"); using (AppHarness.Open()) Assert.Contains("== PolicyPage ==", AppHarness.Started); }
+            finally { Environment.SetEnvironmentVariable("ZALVITRO_STORE_VERSION", null); Environment.SetEnvironmentVariable("ZALVITRO_APP_VERSION", null); }
 
             AppHarness.Server("migration");
             using (var s = AppHarness.Open())

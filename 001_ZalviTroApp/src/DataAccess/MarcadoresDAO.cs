@@ -39,7 +39,8 @@ namespace ZalviTro.App.DataAccess
             }
             catch (Exception e)
             {
-             
+                Console.WriteLine(e);
+                throw;
             }
         }
 

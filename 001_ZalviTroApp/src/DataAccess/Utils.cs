@@ -233,7 +233,7 @@ namespace ZalviTro.App.DataAccess
         {
             try
             {
-                var httpClient = new HttpClient();
+                using var httpClient = new HttpClient();
 
                 var requestMessage =new HttpRequestMessage
                 {
@@ -246,7 +246,7 @@ namespace ZalviTro.App.DataAccess
                 requestMessage.Content.Headers.ContentType = new MediaTypeHeaderValue("application/x-www-form-urlencoded");
 
        
-                var response = await httpClient.SendAsync(requestMessage);
+                using var response = await httpClient.SendAsync(requestMessage);
                 response.EnsureSuccessStatusCode();
                 var responseContent = await response.Content.ReadAsStringAsync();
 
@@ -268,7 +268,7 @@ namespace ZalviTro.App.DataAccess
                 };
 
                 requestMessage.Content.Headers.ContentType = new MediaTypeHeaderValue("application/x-www-form-urlencoded");
-                var googleresp = await httpClient.SendAsync(requestMessage);
+                using var googleresp = await httpClient.SendAsync(requestMessage);
                 googleresp.EnsureSuccessStatusCode();
 
                 var rawgooglecontent = await googleresp.Content.ReadAsStringAsync();

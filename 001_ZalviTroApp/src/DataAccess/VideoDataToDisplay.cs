@@ -238,34 +238,42 @@ namespace ZalviTro.App.DataAccess
                         Button acceptButton = new Button() { HorizontalOptions = LayoutOptions.FillAndExpand, Text = "Aceptar", BackgroundColor = Color.FromHex("#ff7412") };
                         acceptButton.Clicked += async (i, e) =>
                         {
-                            // The resolution index maps straight into Content.Content because the
-                            // segments were built from it in the same order. With one resolution
-                            // the selector is hidden and stays at 0, so the first entry is used.
-                            this.UrlSeleccionada = this.Content.Content[scResolucion.SelectedIndex].Url.AbsoluteUri;
-                            // Opcion is overwritten with the picked mode, so the Opcion given to
-                            // the constructor only decides whether this picker appears at all.
-                            switch (scModalidad.SelectedIndex)
+                            try
                             {
-                                case 0:
-                                    this.Opcion = VerVideoOpcion.Normal;
-                                    await DoAction();
-                                    break;
-                                case 1:
-                                    this.Opcion = VerVideoOpcion.PlayerExterno;
-                                    await DoAction();
-                                    break;
-                                case 2:
-                                    this.Opcion = VerVideoOpcion.Navegador;
-                                    await DoAction();
-                                    break;
-                                default:
-                                    break;
+                                // The resolution index maps straight into Content.Content because the
+                                // segments were built from it in the same order. With one resolution
+                                // the selector is hidden and stays at 0, so the first entry is used.
+                                this.UrlSeleccionada = this.Content.Content[scResolucion.SelectedIndex].Url.AbsoluteUri;
+                                // Opcion is overwritten with the picked mode, so the Opcion given to
+                                // the constructor only decides whether this picker appears at all.
+                                switch (scModalidad.SelectedIndex)
+                                {
+                                    case 0:
+                                        this.Opcion = VerVideoOpcion.Normal;
+                                        await DoAction();
+                                        break;
+                                    case 1:
+                                        this.Opcion = VerVideoOpcion.PlayerExterno;
+                                        await DoAction();
+                                        break;
+                                    case 2:
+                                        this.Opcion = VerVideoOpcion.Navegador;
+                                        await DoAction();
+                                        break;
+                                    default:
+                                        break;
+                                }
+                                // Runs only after DoAction returns. If Show throws, the choice is not
+                                // stored and the popup stays open. VerVideo's catch does not see that
+                                // exception because VerVideo has already returned: the catch below
+                                // shows it.
+                                App.VideoDefaultOption.SetIndexDefault(scModalidad.SelectedIndex);
+                                _popupLayout.Dismiss();
                             }
-                            // Runs only after DoAction returns. If Show throws, the choice is not
-                            // stored and the popup stays open. VerVideo's catch does not see that
-                            // exception because VerVideo has already returned.
-                            App.VideoDefaultOption.SetIndexDefault(scModalidad.SelectedIndex);
-                            _popupLayout.Dismiss();
+                            catch (Exception ex)
+                            {
+                                App.MensajeToast(ex.Message);
+                            }
                         };
                         stackLayout.Children.Add(acceptButton);
                         return stackLayout;

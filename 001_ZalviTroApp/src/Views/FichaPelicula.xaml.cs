@@ -232,25 +232,30 @@ namespace ZalviTro.App.Views
                 // series take the else branch.
                 if (Model != null && Model.Tipo == Tipo.Serie && Model.Temporadas.Count > 0)
                 {
-                    // The cover is fetched twice, once with the blur, colour and effect
-                    // transformations and once plain, so both versions are downloaded before the
-                    // episode list is shown.
-                    await DataAccess.Utils.DescargarImagen(Model.Urlimagenportada, new List<ITransformation>
+                    // Filled once: coming back (from the player) keeps the chosen season and
+                    // episode.
+                    if (TemporadasModel == null)
                     {
-                        new BlurredTransformation(),
-                        new ColorSpotTransformation(),
-                        new EffectsTransformation()
-                    });
-                    await DataAccess.Utils.DescargarImagen(Model.Urlimagenportada);
-                    _episodiosVisitados = await _dao.ObtenerEpisodiosVisitados(Model.Peliculaid);
-                    EpisodioElegido = null;
-                    // Assigning TemporadaElegida also rebuilds ModelEpisodios through its setter,
-                    // so the episode list follows the first season in the list as received, while
-                    // the picker is sorted by season number; the picker is filled first, since a new
-                    // list clears its selection (and, through the binding, TemporadaElegida).
-                    TemporadasModel =
-                        new ObservableCollection<TemporadaDTO>(Model.Temporadas.OrderBy(o => o.Numerotemporada));
-                    TemporadaElegida = Model.Temporadas.FirstOrDefault();
+                        // The cover is fetched twice, once with the blur, colour and effect
+                        // transformations and once plain, so both versions are downloaded before the
+                        // episode list is shown.
+                        await DataAccess.Utils.DescargarImagen(Model.Urlimagenportada, new List<ITransformation>
+                        {
+                            new BlurredTransformation(),
+                            new ColorSpotTransformation(),
+                            new EffectsTransformation()
+                        });
+                        await DataAccess.Utils.DescargarImagen(Model.Urlimagenportada);
+                        _episodiosVisitados = await _dao.ObtenerEpisodiosVisitados(Model.Peliculaid);
+                        EpisodioElegido = null;
+                        // Assigning TemporadaElegida also rebuilds ModelEpisodios through its setter,
+                        // so the episode list follows the first season in the list as received, while
+                        // the picker is sorted by season number; the picker is filled first, since a new
+                        // list clears its selection (and, through the binding, TemporadaElegida).
+                        TemporadasModel =
+                            new ObservableCollection<TemporadaDTO>(Model.Temporadas.OrderBy(o => o.Numerotemporada));
+                        TemporadaElegida = Model.Temporadas.FirstOrDefault();
+                    }
                 }
                 else
                 {
@@ -316,11 +321,11 @@ namespace ZalviTro.App.Views
 
         private async Task VerVideo(VerVideoOpcion opcion, Guid guid, string titulo)
         {
+            // A second request while one is loading is ignored, before the try, so the finally
+            // block below does not reset the indicator of the load still under way.
+            if (btnVerIndicator.IsBusy) return;
             try
             {
-                // A second request while one is loading is ignored; the finally block below still
-                // runs and resets the indicator.
-                if (btnVerIndicator.IsBusy) return;
                 popupLayout.IsOpen = false;
                 var token = await DataAccess.Utils.ConstruirToken();
 
@@ -363,8 +368,8 @@ namespace ZalviTro.App.Views
             }
             finally
             {
-                // Runs on success, on failure and on the early return, so the play button and the
-                // episode list always come back.
+                // Runs on success and on failure, so the play button and the episode list always
+                // come back.
                 btnVerIndicator.IsBusy = btnVerIndicator.IsVisible = false;
                 btnVerImagen.IsVisible = true;
 

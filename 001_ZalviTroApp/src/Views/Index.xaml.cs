@@ -145,14 +145,21 @@ namespace ZalviTro.App.Views
 
         private async void Index_Appearing(object sender, EventArgs e)
         {
-            // Genres are loaded before the search so the filter chips exist when results arrive.
-            ModelGeneros = new ObservableCollection<GeneroDTO>(await App.PeliculasClient.ObtenerGenerosAsync(string.Empty));
+            try
+            {
+                // Genres are loaded before the search so the filter chips exist when results arrive.
+                ModelGeneros = new ObservableCollection<GeneroDTO>(await App.PeliculasClient.ObtenerGenerosAsync(string.Empty));
 
-            // Appearing fires again on each return to the page; start from page 1 so the results
-            // are not appended a second time.
-            PageIndex = 1;
-            Model = new ObservableCollection<PeliculaPreviewDTO>();
-            await Buscar();
+                // Appearing fires again on each return to the page; start from page 1 so the results
+                // are not appended a second time.
+                PageIndex = 1;
+                Model = new ObservableCollection<PeliculaPreviewDTO>();
+                await Buscar();
+            }
+            catch (Exception ex)
+            {
+                App.MensajeToast(ex.Message);
+            }
         }
 
         private async void TxtBuscar_OnCompleted(object sender, EventArgs e)

@@ -39,10 +39,9 @@ namespace ZalviTro.App.Views
                 var RetryPolicy = Polly.Policy.Handle<OperationCanceledException>()
                             .RetryAsync(App.RetryTimes, onRetry: (ex, at) => { });
                 VersionTracking.Track();
-                // Parsed with the invariant culture so a version like "1.5" reads as 1.5 on
-                // devices whose decimal separator is a comma; a version with two dots throws and
-                // ends in the maintenance page.
-                decimal versionactual = Decimal.Parse(VersionTracking.CurrentVersion, System.Globalization.CultureInfo.InvariantCulture);
+                // Compared part by part, so "1.10" is newer than "1.9"; a version that is not
+                // numbers and dots throws and ends in the maintenance page.
+                Version versionactual = LeerVersion(VersionTracking.CurrentVersion);
                 var cl = new SeguridadClient(HttpClientPelisFree);
                 var userguid = App.UserManager.IsUserLogged ? (Guid?)App.UserManager.LoggedUserId : null;
                 int version = 9;
@@ -69,7 +68,7 @@ namespace ZalviTro.App.Views
                             }
                             // A missing Play Store version counts as 1, so only an installed
                             // version below 1 would be sent to update.
-                            decimal versionplaystore = Decimal.Parse((result.Versionplaystore ?? "1").Trim(), System.Globalization.CultureInfo.InvariantCulture);
+                            Version versionplaystore = LeerVersion((result.Versionplaystore ?? "1").Trim());
                             HttpClient pelisPlusClient = new(new HttpClientHandler());
                             // Urlbasefembedapi must be present and absolute on an operational
                             // status, otherwise the Uri constructor throws and the maintenance
@@ -129,6 +128,9 @@ namespace ZalviTro.App.Views
                 App.Current.MainPage = new MantenimientoPage("Al parecer el servidor no se encuentra disponible en este momento. Intente de nuevo más tarde.", ex.Message); ;
             }
         }
+
+        // A bare major number such as "2" counts as "2.0".
+        private static Version LeerVersion(string version) => Version.Parse(version.Contains(".") ? version : version + ".0");
     }
 
 

@@ -55,9 +55,9 @@ namespace ZalviTro.App.Views
 
                 if (!Preferences.Get("application_rated", false))
                 {
-                    // Runs off the UI thread; DisplayAlert in CheckAppCountAndRate depends on the
-                    // page being able to show it from there.
-                    Task.Run(CheckAppCountAndRate);
+                    // Asked on the UI thread once the page is shown, where DisplayAlert in
+                    // CheckAppCountAndRate can show its dialog.
+                    this.Appearing += async (s, e) => await CheckAppCountAndRate();
                 }
             }
             catch (Exception ex)

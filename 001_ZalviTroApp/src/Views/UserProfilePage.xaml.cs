@@ -45,22 +45,26 @@ namespace ZalviTro.App.Views
         }
 
         /// <summary>
-        /// async void: an exception from these awaits is not caught here. Buttons runs first so the
-        /// logged-in and logged-out panels match the session before the profile request returns,
-        /// and runs again once Model holds the server data.
+        /// async void: an exception from these awaits is shown as an alert. Buttons runs first so
+        /// the logged-in and logged-out panels match the session before the profile request
+        /// returns, and runs again once Model holds the server data.
         /// </summary>
         private async void UserProfilePage_Appearing(object sender, EventArgs e) {
-            Buttons();
-            // A signed-out user gets an empty UserInfoDTO, so later reads of Model need no null
-            // check.
-            Model = App.UserManager.IsUserLogged ? await _seguridadClient.ObtenerInfoUsuarioAsync(App.UserManager.LoggedUserId) : new UserInfoDTO();
-            // The global ad-free flag follows the server's AccesoPremium on every appearance, not
-            // just at sign-in.
-            App.AdFree = Model.AccesoPremium;
-            ServicioModel = await _seguridadClient.ObtenerServicioAdsFreeAsync();
-            panelAward.IsVisible = Model.AccesoPremium;
+            try {
+                Buttons();
+                // A signed-out user gets an empty UserInfoDTO, so later reads of Model need no null
+                // check.
+                Model = App.UserManager.IsUserLogged ? await _seguridadClient.ObtenerInfoUsuarioAsync(App.UserManager.LoggedUserId) : new UserInfoDTO();
+                // The global ad-free flag follows the server's AccesoPremium on every appearance, not
+                // just at sign-in.
+                App.AdFree = Model.AccesoPremium;
+                ServicioModel = await _seguridadClient.ObtenerServicioAdsFreeAsync();
+                panelAward.IsVisible = Model.AccesoPremium;
 
-            Buttons();
+                Buttons();
+            } catch (Exception ex) {
+                await DisplayAlert("Error", ex.Message, "OK");
+            }
         }
 
         private void UserProfilePage_Appearing_DropUI(object sender, EventArgs e) {
@@ -183,7 +187,7 @@ namespace ZalviTro.App.Views
                 ppl.IsVisible = true;
                 pl.IsVisible = false;
 
-                HttpClient htpc = new HttpClient(new HttpClientHandler()) { BaseAddress = new Uri(WSConstants.UrlEndPoint) };
+                using HttpClient htpc = new HttpClient(new HttpClientHandler()) { BaseAddress = new Uri(WSConstants.UrlEndPoint) };
                 var tk = await Utils.ConstruirToken();
                 htpc.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", tk.Token);
                 // Uses the field servicioModel. It is null until the Appearing handler's service
@@ -233,7 +237,7 @@ namespace ZalviTro.App.Views
                     };
                     // This request has a 20-second timeout. The default HttpClient timeout applies
                     // to the payment-link request.
-                    HttpClient httpc = new HttpClient(new HttpClientHandler()) { BaseAddress = new Uri(WSConstants.UrlEndPoint), Timeout = TimeSpan.FromSeconds(20) };
+                    using HttpClient httpc = new HttpClient(new HttpClientHandler()) { BaseAddress = new Uri(WSConstants.UrlEndPoint), Timeout = TimeSpan.FromSeconds(20) };
                     var tk = await Utils.ConstruirToken();
                     httpc.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", tk.Token);
                     PaymentClient pc = new PaymentClient(httpc);
@@ -264,7 +268,8 @@ namespace ZalviTro.App.Views
         }
 
         private async void btnTerms_Clicked(object sender, EventArgs e) {
-            // Needs ServicioModel to be loaded first.
+            // Needs ServicioModel: until the Appearing request has brought it, the tap does nothing.
+            if (ServicioModel == null) return;
             ServiceTermConditionsPage stcp = new ServiceTermConditionsPage(ServicioModel.TermsAndConditions);
             await nav.PushModalAsync(stcp);
         }

@@ -319,7 +319,7 @@ namespace ZalviTro.App.Views
             catch (Exception exception)
             {
                 Console.WriteLine(exception);
-                throw;
+                App.MensajeToast(exception.Message);
             }
            
         }

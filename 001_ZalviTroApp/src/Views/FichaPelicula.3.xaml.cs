@@ -37,6 +37,7 @@ namespace ZalviTro.App.Views
         PeliculasClient client;
         private int changers;
         private int changerMarcador;
+        private EventHandler temporadaCambiada;
 
         public FichaPelicula (Guid peli)
         {
@@ -113,7 +114,19 @@ namespace ZalviTro.App.Views
 
              btnVerIndicator.IsBusy = true;
 
-             Model = await client.ObtenerFichaPeliculaPorGuidV2Async(_peli);
+            try
+            {
+                Model = await client.ObtenerFichaPeliculaPorGuidV2Async(_peli);
+            }
+            catch (Exception)
+            {
+                Model = null;
+            }
+            if (Model == null)
+            {
+                UserDialogs.Instance.Alert("No se ha podido obtener la información de este título.");
+                return;
+            }
             
             // The title is set on the parent page, so this page is expected to be hosted inside
             // one.
@@ -151,10 +164,13 @@ namespace ZalviTro.App.Views
                             i += 1;
                         }
 
+                        // The handler of an earlier appearance is removed first, so only this
+                        // appearance's seasons answer the picker.
+                        pickerTemporadas.SelectedIndexChanged -= temporadaCambiada;
                         pickerTemporadas.ItemsSource = listestacionescap;
                         // Subscribed before SelectedIndex is set below, so setting index 0 fires
                         // this handler and fills the episode list with the first season.
-                        pickerTemporadas.SelectedIndexChanged += delegate (object sender, EventArgs e)
+                        temporadaCambiada = delegate (object sender, EventArgs e)
                         {
 
                             var picker = (Picker)sender;
@@ -166,6 +182,7 @@ namespace ZalviTro.App.Views
                             lvCapitulos.ItemsSource = selectedTemp.Episodios.OrderBy(o2 => o2.Nroitem).ToArray();
 
                         };
+                        pickerTemporadas.SelectedIndexChanged += temporadaCambiada;
 
                         // Must stay after the subscription above. Otherwise the first season's
                         // episodes are never loaded until the viewer changes the picker.
@@ -286,9 +303,16 @@ namespace ZalviTro.App.Views
                     result = await PeliculasLocalService.Instance.AddFavoritos(Model);
                 }
 
-                UserDialogs.Instance.Alert("Se agregó a mis favoritos.");
-                btnSubscripcion.IconImageSource = ImageSource.FromFile("icoFavLikeH");
-                changers = 1;
+                if (result)
+                {
+                    UserDialogs.Instance.Alert("Se agregó a mis favoritos.");
+                    btnSubscripcion.IconImageSource = ImageSource.FromFile("icoFavLikeH");
+                    changers = 1;
+                }
+                else
+                {
+                    UserDialogs.Instance.Alert("No se pudo agregar a mis favoritos.");
+                }
             }
             else
             {
@@ -331,7 +355,12 @@ namespace ZalviTro.App.Views
             // The tapped cell's Text is the status sent to the server.
             string _estado = ((Xamarin.Forms.TextCell)sender).Text;
             string _codigo = ((Xamarin.Forms.TextCell)sender).StyleId;
-            // Reads _user.Id without a null check, so this path expects a signed-in user.
+            // The status is kept on the user's account, so it needs a signed-in user.
+            if (ZalviTroSDKConfig._user == null)
+            {
+                UserDialogs.Instance.Alert("Inicie sesión para marcar lo que está viendo.");
+                return;
+            }
             var bandera = await client.AddEstadoFavoritosByCookiesAsync(ZalviTroSDKConfig._user.Id, Model.Guidpelicula, _estado);
             if(bandera)
             {
@@ -349,6 +378,12 @@ namespace ZalviTro.App.Views
         private async void OnClickSiguiendoMenuCommandAdded(object sender, EventArgs e)
         {
             // The last argument always turns notifications on. This handler never turns them off.
+            // They are kept on the user's account, so it needs a signed-in user.
+            if (ZalviTroSDKConfig._user == null)
+            {
+                UserDialogs.Instance.Alert("Inicie sesión para activar las notificaciones.");
+                return;
+            }
             var bandera = await client.ToggleAppNotificationByCookiesAsync(ZalviTroSDKConfig._user.Id, Model.Guidpelicula, true);
             if(bandera)
             {
@@ -406,6 +441,7 @@ namespace ZalviTro.App.Views
             // ItemDisplayBinding shows each version's Link. A null collection leaves the picker
             // without items.
             pickerservidores.ItemsSource = enlaces?.ToList();
+            pickerservidores.SelectedIndexChanged -= OnServidorPickerSelectionChanged;
             pickerservidores.SelectedIndexChanged += OnServidorPickerSelectionChanged;
             if (enlaces?.Count > 0) {
                 // Preselecting the first server raises SelectedIndexChanged, which shows the play
@@ -420,9 +456,9 @@ namespace ZalviTro.App.Views
         {
             try
             {
-                // SelectedItem must be a PeliculaVersionDTO. Anything else throws and is reported
-                // as a navigation failure below.
-                var l = (PeliculaVersionDTO)pickerservidores.SelectedItem;
+                // The picker holds the episode's SerieLnkVersionDTO links (EnsenarServidoresProcess).
+                // Anything else throws and is reported as a navigation failure below.
+                var l = (SerieLnkVersionDTO)pickerservidores.SelectedItem;
                 // The popup is closed before navigating so it does not stay over the player page.
                 popupLayout.IsOpen = false;
                 if (true)
@@ -444,7 +480,7 @@ namespace ZalviTro.App.Views
         private void OnServidorPickerSelectionChanged(object sender, EventArgs e)
         {
             var picker = (Picker)sender;
-            var epLnk = (PeliculaVersionDTO)picker.SelectedItem;
+            var epLnk = (SerieLnkVersionDTO)picker.SelectedItem;
             btnVerPelicula.IsVisible = true;
             // The label uses the picker's Title, not the selected server's name.
             btnVerPelicula.Text = "▶ Ver " + picker.Title;

@@ -47,38 +47,46 @@ namespace ZalviTro.App.Views
                
                 var Reintentos = 0;
                 var MaxReintentos = 10;
-                // Retries every 5 seconds with no built-in limit. The decision reads
-                // App.DataInicio rather than the returned value r, and the delegate below never
-                // assigns App.DataInicio.
-                var _policy = Policy.HandleResult<DataInicioV2Dto>(r => (App.DataInicio == null || (App.DataInicio != null && App.DataInicio.IsSuccess == false))).WaitAndRetryForeverAsync(Retries => TimeSpan.FromSeconds(5), onRetry: (outcome, timespan) =>
+                // Retries every 5 seconds while the fetch returns no data or a failed result; the
+                // limit is the throw in onRetry below.
+                var _policy = Policy.HandleResult<DataInicioV2Dto>(r => (r == null || r.IsSuccess == false)).WaitAndRetryForeverAsync(Retries => TimeSpan.FromSeconds(5), onRetry: (outcome, timespan) =>
                 {
                     Reintentos++;
                     SingletonSDK.Instance.Logs($"Start_CargarData Intento #{Reintentos}", "Intentos", Microsoft.Extensions.Logging.LogLevel.Information);
-                    // The retry only ends when this throws. The counter reaches 12 (more than 10 +
-                    // 1) on the twelfth retry. The exception then leaves ExecuteAsync and this
-                    // async void handler.
+                    // Without a good result the retry only ends when this throws. The counter
+                    // reaches 12 (more than 10 + 1) on the twelfth retry. The exception then
+                    // leaves ExecuteAsync and is caught below.
                     if (Reintentos > MaxReintentos + 1)
                     {
                         throw new Exception($"Superó máximo de reintentos {MaxReintentos}");
                     }
                 });
 
-                var Consulta = await _policy.ExecuteAsync(async () =>
+                DataInicioV2Dto Consulta = null;
+                try
                 {
-                    // Runs on every attempt, together with the configuration fetch, so each retry
-                    // starts from a fresh SDK call.
-                    SingletonSDK.Instance.Inicio();
-                    App.ConfiguracionInicial = await SingletonSDK.Instance.Config.Obtener();
-                    var d = await SingletonSDK.Instance.Data.Inicio(new DataInicioParamsDto { IdiomaId = 0 });
-                    return d;
-                });
+                    Consulta = await _policy.ExecuteAsync(async () =>
+                    {
+                        // Runs on every attempt, together with the configuration fetch, so each retry
+                        // starts from a fresh SDK call.
+                        SingletonSDK.Instance.Inicio();
+                        App.ConfiguracionInicial = await SingletonSDK.Instance.Config.Obtener();
+                        var d = await SingletonSDK.Instance.Data.Inicio(new DataInicioParamsDto { IdiomaId = 0 });
+                        return d;
+                    });
+                }
+                catch (Exception)
+                {
+                    // Offline, a server error or the retry limit: handled as a failed result below.
+                }
 
-                // A failed result is stored as null, which leads to the maintenance panel below.
+                // A failed result keeps successful cached data; with none it is stored as null,
+                // which leads to the maintenance panel below.
                 if (Consulta != null && Consulta.IsSuccess == true)
                 {
                     App.DataInicio = Consulta;
                 }
-                else
+                else if (App.DataInicio == null || App.DataInicio.IsSuccess == false)
                 {
                     App.DataInicio = null;
                 }

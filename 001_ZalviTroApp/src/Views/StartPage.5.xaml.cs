@@ -34,7 +34,7 @@ namespace ZalviTro.App.Views
         }
 
         #region Constantes
-        private List<string> NombresPelis = new List<string>();
+        private ObservableCollection<string> NombresPelis = new ObservableCollection<string>();
         public Command OpenFlyoutMenu { get; set; }
         public ObservableCollection<IEstreno> DatosMovies { get; set; }
         public ObservableCollection<Pelicula> PeliculasCollection { get; set; } = new ObservableCollection<Pelicula>();
@@ -104,7 +104,16 @@ namespace ZalviTro.App.Views
             // The upcoming window covers three months from today's local date.
             var endMonth = startMonth.AddMonths(3);
 
-            responseMovies response = await new TheMovieDBClient().GetUpComingMovies(startMonth, endMonth);
+            responseMovies response;
+            try
+            {
+                response = await new TheMovieDBClient().GetUpComingMovies(startMonth, endMonth);
+            }
+            catch (Exception)
+            {
+                // Offline or a server error: no upcoming films this time; the next appearance asks again.
+                return;
+            }
             DateTime ModifiedDateMovies = DateTime.UtcNow;
             // Sunday is 0 in DayOfWeek, so a start date on Sunday shifts back six days; any other
             // day uses a fixed offset of one.
@@ -320,27 +329,35 @@ namespace ZalviTro.App.Views
         private async void MandarBusqueda()
         {
             // Queries of three characters or fewer request the fixed "null" path instead of a
-            // title search; longer ones go to the search endpoint with the raw text.
+            // title search; longer ones go to the search endpoint with the text escaped.
             if (_busqueda.Length <= 3)
             {
-                // NombresPelis is a plain List, so the bound view is not told when it is cleared
-                // or refilled.
+                // NombresPelis is an ObservableCollection, so the bound view follows each clear
+                // and refill.
                 NombresPelis.Clear();
-                string Pelicula = "null";
-                var response = await ClientRESTful.GetAsync(Pelicula);
-                dynamic jsontitle = JsonConvert.DeserializeObject(await response.Content.ReadAsStringAsync());
+                // Offline or an invalid body ends with an empty suggestion list, as below.
+                try
+                {
+                    string Pelicula = "null";
+                    var response = await ClientRESTful.GetAsync(Pelicula);
+                    dynamic jsontitle = JsonConvert.DeserializeObject(await response.Content.ReadAsStringAsync());
 
-                // An empty body or one without a "Pelicula" array leaves the suggestion list empty
-                // instead of failing in the loop below.
-                if (jsontitle == null || jsontitle.Pelicula == null)
+                    // An empty body or one without a "Pelicula" array leaves the suggestion list empty
+                    // instead of failing in the loop below.
+                    if (jsontitle == null || jsontitle.Pelicula == null)
+                    {
+                        NombresPelis.Clear();
+                        return;
+                    }
+
+                    foreach (var item in jsontitle.Pelicula)
+                    {
+                        NombresPelis.Add(item.Titulo);
+                    }
+                }
+                catch (Exception)
                 {
                     NombresPelis.Clear();
-                    return;
-                }
-
-                foreach (var item in jsontitle.Pelicula)
-                {
-                    NombresPelis.Add(item.Titulo);
                 }
             }
             else
@@ -350,10 +367,15 @@ namespace ZalviTro.App.Views
                 // suggestion list rather than an exception.
                 try
                 {
-                    string Pelicula = $"http://search.cine-api.example/BTitulo/{_busqueda}";
+                    var busqueda = _busqueda;
+                    // Escaped, so spaces, "/", "?" and "#" stay inside the one path segment.
+                    string Pelicula = $"http://search.cine-api.example/BTitulo/{Uri.EscapeDataString(busqueda)}";
                     var response = await ClientRESTful.GetAsync(Pelicula);
                     dynamic jsontitle = JsonConvert.DeserializeObject(await response.Content.ReadAsStringAsync());
 
+                    // A newer text was typed meanwhile: its own request fills the list.
+                    if (busqueda != _busqueda) return;
+                    NombresPelis.Clear();
                     foreach (var item in jsontitle.Pelicula)
                     {
                         NombresPelis.Add(item.Titulo);

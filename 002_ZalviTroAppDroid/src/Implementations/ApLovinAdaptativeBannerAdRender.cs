@@ -57,5 +57,12 @@ namespace ZalviTro.App.Droid.Implementations
                 throw;
             }
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            // The MAX view holds native ad resources until it is destroyed.
+            if (disposing) adView?.Destroy();
+            base.Dispose(disposing);
+        }
     }
 }

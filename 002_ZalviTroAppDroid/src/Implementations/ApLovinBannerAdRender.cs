@@ -40,10 +40,9 @@ namespace ZalviTro.App.Droid.Implementations
                     adView.SetExtraParameter("allow_pause_auto_refresh_immediately", "true");
 
                     var displayMetricsWidth = Resources.DisplayMetrics.WidthPixels;
-                    var displayMetricsDensity = Resources.DisplayMetrics.Density;
-                    // This gives the screen width in dp. For example, 1080 px at density 2.75
-                    // gives 392. The layout params treat it as pixels, with a fixed height of 75.
-                    int frameLayoutWidth = (int)(displayMetricsWidth / displayMetricsDensity);
+                    // The layout params take pixels, so the banner gets the screen's full width in
+                    // pixels, with a fixed height of 75.
+                    int frameLayoutWidth = displayMetricsWidth;
                     int frameLayoutHeigth = 75;
                     adView.LayoutParameters = new ViewGroup.LayoutParams(new FrameLayout.LayoutParams(frameLayoutWidth, frameLayoutHeigth));
                     adView.SetBackgroundColor(Color.Transparent);
@@ -60,6 +59,13 @@ namespace ZalviTro.App.Droid.Implementations
             {
                 throw;
             }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            // The MAX view holds native ad resources until it is destroyed.
+            if (disposing) adView?.Destroy();
+            base.Dispose(disposing);
         }
     }
 }

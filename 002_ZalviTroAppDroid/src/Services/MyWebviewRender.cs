@@ -76,9 +76,11 @@ namespace ZalviTro.App.Droid.Services
         /// </summary>
         public override WebResourceResponse ShouldInterceptRequest(Android.Webkit.WebView view, IWebResourceRequest request)
         {
-            if (MainActivity.BannedAdDomains != null)
+            // Read once: shared code may set the list to null while this runs.
+            var bannedAdDomains = MainActivity.BannedAdDomains;
+            if (bannedAdDomains != null)
             {
-                foreach (var item in MainActivity.BannedAdDomains)
+                foreach (var item in bannedAdDomains)
                 {
                     // This is a plain substring match on the full URL, so an entry also matches
                     // inside paths and query strings.

@@ -71,13 +71,13 @@ namespace ZalviTro.App.Droid.Services.AppLovin
         {
             OnHide?.Invoke(this, EventArgs.Empty);
             retryAttempt++;
-            // The exponent is capped at 6. Attempt 1 waits 2 ms, attempt 3 waits 8 ms, and attempt
-            // 6 or later waits 64 ms, since PostDelayed takes milliseconds.
+            // The exponent is capped at 6. Attempt 1 waits 2 s, attempt 3 waits 8 s, and attempt
+            // 6 or later waits 64 s; PostDelayed takes milliseconds.
             double retryDelay = Math.Pow(2, Math.Min(6, retryAttempt));
             new Android.OS.Handler(Android.OS.Looper.MainLooper).PostDelayed(delegate
             {
                 interstitialAd.LoadAd();
-            }, (long)retryDelay);
+            }, (long)TimeSpan.FromSeconds(retryDelay).TotalMilliseconds);
         }
         #endregion
     }

@@ -66,7 +66,7 @@ namespace ZalviTro.SDK
                     if (!string.IsNullOrWhiteSpace(normalizeUrl))
                     {
                         HttpClientHandler handler = new HttpClientHandler();
-                        HttpClient httpClient = new HttpClient(handler);
+                        using HttpClient httpClient = new HttpClient(handler);
                         httpClient.BaseAddress = new Uri("https://pelispop.net/api/source/");
                         // Crear el cuerpo de la solicitud
                         FembedCommonRequestData<string> requestBody = new FembedCommonRequestData<string>("");
@@ -75,7 +75,7 @@ namespace ZalviTro.SDK
                         ByteArrayContent content = new ByteArrayContent(Encoding.UTF8.GetBytes(jsonRequestBody));
                         content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
 
-                        HttpResponseMessage httpResponse = await httpClient.PostAsync(normalizeUrl, content);
+                        using HttpResponseMessage httpResponse = await httpClient.PostAsync(normalizeUrl, content);
                         httpResponse.EnsureSuccessStatusCode();
 
                         
@@ -101,6 +101,7 @@ namespace ZalviTro.SDK
                     EstadoDescarga = e.Message;
                     Finalizado = true;
                     Conerror = true;
+                    OnBusquedaLinkFinalizado();
                 }
             }
 
@@ -117,13 +118,19 @@ namespace ZalviTro.SDK
                     using (var response = await client.GetAsync(url))
                     using (response.Content)
                     {
-                        if (response.StatusCode == System.Net.HttpStatusCode.Found)
+                        // Any redirect (301, 302, 303, 307, 308) gives its target; a direct 200 is the
+                        // file itself.
+                        if ((int)response.StatusCode >= 300 && (int)response.StatusCode < 400)
                         {
                             var headers = response.Headers;
                             if (headers != null && headers.Location != null)
                             {
                                 redirectedUrl = headers.Location.AbsoluteUri;
                             }
+                        }
+                        else if (response.StatusCode == System.Net.HttpStatusCode.OK)
+                        {
+                            redirectedUrl = url;
                         }
                         
                         

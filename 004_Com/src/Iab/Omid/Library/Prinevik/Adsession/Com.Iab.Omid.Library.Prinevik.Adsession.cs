@@ -155,29 +155,33 @@ namespace Com.Iab.Omid.Library.Prinevik.Adsession
                 id_createHtmlAdSessionContext_Lcom_iab_omid_library_prinevik_adsession_Partner_Landroid_webkit_WebView_Ljava_lang_String_Ljava_lang_String_ = JNIEnv.GetStaticMethodID(class_ref, "createHtmlAdSessionContext", "(Lcom/iab/omid/library/prinevik/adsession/Partner;Landroid/webkit/WebView;Ljava/lang/String;Ljava/lang/String;)Lcom/iab/omid/library/prinevik/adsession/AdSessionContext;");
             IntPtr native_p2 = JNIEnv.NewString(p2);
             IntPtr native_p3 = JNIEnv.NewString(p3);
-            // The slot order must follow the parameter order of the registered signature: partner,
-            // web view, then the two strings. A mismatch compiles without error but hands Java
-            // arguments of the wrong type.
-            JValue* __args = stackalloc JValue [4];
-            __args [0] = new JValue(p0);
-            __args [1] = new JValue(p1);
-            __args [2] = new JValue(native_p2);
-            __args [3] = new JValue(native_p3);
-            // TransferLocalRef hands the returned local reference to the new wrapper, so the
-            // result needs no DeleteLocalRef here.
-            var __rm = Java.Lang.Object.GetObject<Com.Iab.Omid.Library.Prinevik.Adsession.AdSessionContext>(JNIEnv.CallStaticObjectMethod(class_ref, id_createHtmlAdSessionContext_Lcom_iab_omid_library_prinevik_adsession_Partner_Landroid_webkit_WebView_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
-            // The two string references are freed only after the call has returned and its result
-            // has been wrapped, because Java reads them during the call. Deleting them earlier
-            // would pass Java references that are no longer valid.
-            JNIEnv.DeleteLocalRef(native_p2);
-            JNIEnv.DeleteLocalRef(native_p3);
-            // The JValue slots hold only the raw handles of p0 and p1, not the wrappers
-            // themselves. These calls keep both wrappers reachable until the Java call has
-            // returned. Moving them above the call would let the collector release a handle that
-            // Java is still reading.
-            GC.KeepAlive(p0);
-            GC.KeepAlive(p1);
-            return __rm;
+            try {
+                // The slot order must follow the parameter order of the registered signature: partner,
+                // web view, then the two strings. A mismatch compiles without error but hands Java
+                // arguments of the wrong type.
+                JValue* __args = stackalloc JValue [4];
+                __args [0] = new JValue(p0);
+                __args [1] = new JValue(p1);
+                __args [2] = new JValue(native_p2);
+                __args [3] = new JValue(native_p3);
+                // TransferLocalRef hands the returned local reference to the new wrapper, so the
+                // result needs no DeleteLocalRef here.
+                var __rm = Java.Lang.Object.GetObject<Com.Iab.Omid.Library.Prinevik.Adsession.AdSessionContext>(JNIEnv.CallStaticObjectMethod(class_ref, id_createHtmlAdSessionContext_Lcom_iab_omid_library_prinevik_adsession_Partner_Landroid_webkit_WebView_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+                return __rm;
+            } finally {
+                // The two string references are freed only after the call has returned and its result
+                // has been wrapped, because Java reads them during the call, and in this finally block
+                // also when the call throws. Deleting them earlier would pass Java references that are
+                // no longer valid.
+                JNIEnv.DeleteLocalRef(native_p2);
+                JNIEnv.DeleteLocalRef(native_p3);
+                // The JValue slots hold only the raw handles of p0 and p1, not the wrappers
+                // themselves. These calls keep both wrappers reachable until the Java call has
+                // returned. Moving them above the call would let the collector release a handle that
+                // Java is still reading.
+                GC.KeepAlive(p0);
+                GC.KeepAlive(p1);
+            }
         }
 
         static IntPtr id_createJavascriptAdSessionContext_Lcom_iab_omid_library_prinevik_adsession_Partner_Landroid_webkit_WebView_Ljava_lang_String_Ljava_lang_String_;
@@ -192,17 +196,20 @@ namespace Com.Iab.Omid.Library.Prinevik.Adsession
                 id_createJavascriptAdSessionContext_Lcom_iab_omid_library_prinevik_adsession_Partner_Landroid_webkit_WebView_Ljava_lang_String_Ljava_lang_String_ = JNIEnv.GetStaticMethodID(class_ref, "createJavascriptAdSessionContext", "(Lcom/iab/omid/library/prinevik/adsession/Partner;Landroid/webkit/WebView;Ljava/lang/String;Ljava/lang/String;)Lcom/iab/omid/library/prinevik/adsession/AdSessionContext;");
             IntPtr native_p2 = JNIEnv.NewString(p2);
             IntPtr native_p3 = JNIEnv.NewString(p3);
-            JValue* __args = stackalloc JValue [4];
-            __args [0] = new JValue(p0);
-            __args [1] = new JValue(p1);
-            __args [2] = new JValue(native_p2);
-            __args [3] = new JValue(native_p3);
-            var __rm = Java.Lang.Object.GetObject<Com.Iab.Omid.Library.Prinevik.Adsession.AdSessionContext>(JNIEnv.CallStaticObjectMethod(class_ref, id_createJavascriptAdSessionContext_Lcom_iab_omid_library_prinevik_adsession_Partner_Landroid_webkit_WebView_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
-            JNIEnv.DeleteLocalRef(native_p2);
-            JNIEnv.DeleteLocalRef(native_p3);
-            GC.KeepAlive(p0);
-            GC.KeepAlive(p1);
-            return __rm;
+            try {
+                JValue* __args = stackalloc JValue [4];
+                __args [0] = new JValue(p0);
+                __args [1] = new JValue(p1);
+                __args [2] = new JValue(native_p2);
+                __args [3] = new JValue(native_p3);
+                var __rm = Java.Lang.Object.GetObject<Com.Iab.Omid.Library.Prinevik.Adsession.AdSessionContext>(JNIEnv.CallStaticObjectMethod(class_ref, id_createJavascriptAdSessionContext_Lcom_iab_omid_library_prinevik_adsession_Partner_Landroid_webkit_WebView_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+                return __rm;
+            } finally {
+                JNIEnv.DeleteLocalRef(native_p2);
+                JNIEnv.DeleteLocalRef(native_p3);
+                GC.KeepAlive(p0);
+                GC.KeepAlive(p1);
+            }
         }
 
         static IntPtr id_createNativeAdSessionContext_Lcom_iab_omid_library_prinevik_adsession_Partner_Ljava_lang_String_Ljava_util_List_Ljava_lang_String_Ljava_lang_String_;
@@ -221,26 +228,29 @@ namespace Com.Iab.Omid.Library.Prinevik.Adsession
             IntPtr native_p2 = JavaList<Com.Iab.Omid.Library.Prinevik.Adsession.VerificationScriptResource>.ToLocalJniHandle(p2);
             IntPtr native_p3 = JNIEnv.NewString(p3);
             IntPtr native_p4 = JNIEnv.NewString(p4);
-            // There are five slots in signature order: partner, string, list, string, string. The
-            // count must equal the number of Java parameters.
-            JValue* __args = stackalloc JValue [5];
-            __args [0] = new JValue(p0);
-            __args [1] = new JValue(native_p1);
-            __args [2] = new JValue(native_p2);
-            __args [3] = new JValue(native_p3);
-            __args [4] = new JValue(native_p4);
-            var __rm = Java.Lang.Object.GetObject<Com.Iab.Omid.Library.Prinevik.Adsession.AdSessionContext>(JNIEnv.CallStaticObjectMethod(class_ref, id_createNativeAdSessionContext_Lcom_iab_omid_library_prinevik_adsession_Partner_Ljava_lang_String_Ljava_util_List_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
-            JNIEnv.DeleteLocalRef(native_p1);
-            // The list reference created above is owned here, so it is deleted along with the
-            // strings, after the call.
-            JNIEnv.DeleteLocalRef(native_p2);
-            JNIEnv.DeleteLocalRef(native_p3);
-            JNIEnv.DeleteLocalRef(native_p4);
-            // p0 is kept alive for the same reason as in the other factories. The Java list handle
-            // came from p2, so p2 is kept alive until the call has returned as well.
-            GC.KeepAlive(p0);
-            GC.KeepAlive(p2);
-            return __rm;
+            try {
+                // There are five slots in signature order: partner, string, list, string, string. The
+                // count must equal the number of Java parameters.
+                JValue* __args = stackalloc JValue [5];
+                __args [0] = new JValue(p0);
+                __args [1] = new JValue(native_p1);
+                __args [2] = new JValue(native_p2);
+                __args [3] = new JValue(native_p3);
+                __args [4] = new JValue(native_p4);
+                var __rm = Java.Lang.Object.GetObject<Com.Iab.Omid.Library.Prinevik.Adsession.AdSessionContext>(JNIEnv.CallStaticObjectMethod(class_ref, id_createNativeAdSessionContext_Lcom_iab_omid_library_prinevik_adsession_Partner_Ljava_lang_String_Ljava_util_List_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+                return __rm;
+            } finally {
+                JNIEnv.DeleteLocalRef(native_p1);
+                // The list reference created above is owned here, so it is deleted along with the
+                // strings, after the call.
+                JNIEnv.DeleteLocalRef(native_p2);
+                JNIEnv.DeleteLocalRef(native_p3);
+                JNIEnv.DeleteLocalRef(native_p4);
+                // p0 is kept alive for the same reason as in the other factories. The Java list handle
+                // came from p2, so p2 is kept alive until the call has returned as well.
+                GC.KeepAlive(p0);
+                GC.KeepAlive(p2);
+            }
         }
 
     }

@@ -338,10 +338,14 @@ namespace ZalviTro.App.Views
                 // Offline or an invalid body ends with an empty suggestion list, as below.
                 try
                 {
+                    var busqueda = _busqueda;
                     string Pelicula = "null";
                     var response = await ClientRESTful.GetAsync(Pelicula);
                     dynamic jsontitle = JsonConvert.DeserializeObject(await response.Content.ReadAsStringAsync());
 
+                    // A newer text was typed meanwhile: its own request fills the list.
+                    if (busqueda != _busqueda) return;
+                    NombresPelis.Clear();
                     // An empty body or one without a "Pelicula" array leaves the suggestion list empty
                     // instead of failing in the loop below.
                     if (jsontitle == null || jsontitle.Pelicula == null)

@@ -1,4 +1,4 @@
-// Stands in for the Android head's services (002_ZalviTroAppDroid/src/Services): each prints what the phone would do.
+// Stands in for the Android head's services (ZalviTro.App.Droid/src/Services): each prints what the phone would do.
 using BraintreeXFSample.Models;
 using BraintreeXFSample.Services;
 using Xamarin.Forms;

@@ -1,4 +1,4 @@
-// Stands in for the IxreVex ad SDK (an ad service; its archive, 004_Com/Jars/ixrevex-sdk.aar, is not
+// Stands in for the IxreVex ad SDK (an ad service; its archive, Com/Jars/ixrevex-sdk.aar, is not
 // shipped): compiled into the binding library only when that archive is absent. Its banner and MREC
 // are views that show nothing, and ShowAd shows nothing.
 using Android.Content;

@@ -18,7 +18,7 @@ using ZalviTro.App.CrossCutting;
 
 namespace ZalviTro.App.Views
 {
-    // Members of another version of FichaPelicula.2 (view-model page); not built.
+    // Members of another, view-model version of FichaPelicula; not built.
     public partial class FichaPelicula : ContentPage
     {
         public FichaPelicula(DetallesPelicula detallesPelicula, FichaPelicula root,

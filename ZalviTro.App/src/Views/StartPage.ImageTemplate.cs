@@ -21,7 +21,7 @@ namespace ZalviTro.App.Views
 				// page without an element named "ParentPage" leaves a null source and no
 				// transformations apply.
 				imagen.SetBinding(CachedImage.TransformationsProperty,
-					new Binding("Transformations", source: this.FindByName<object>("ParentPage")));
+					new Binding("Transformations", source: this.FindByName("ParentPage")));
 				imagen.SetBinding(CachedImage.SourceProperty, "UrlFoto");
 
 				return new StackLayout

@@ -36,7 +36,7 @@ namespace ZalviTro.App.Views
             // so every poster shares the page's image effects. FindByName runs each time a cell is
             // built; if no element has that name, the source is null.
             image.SetBinding(CachedImage.TransformationsProperty,
-                new Binding("Transformations", source: this.FindByName<object>("ParentPage")));
+                new Binding("Transformations", source: this.FindByName("ParentPage")));
             // Resolved against each cell's BindingContext, so every bound item needs a UrlFoto
             // member.
             image.SetBinding(CachedImage.SourceProperty, new Binding("UrlFoto"));

@@ -3,7 +3,6 @@ using ZalviTro.SDK;
 using Plugin.StoreReview;
 using Polly;
 using Polly.Retry;
-using Syncfusion.ListView.XForms;
 using Syncfusion.SfRotator.XForms;
 using System;
 using System.Collections.Generic;
@@ -44,7 +43,7 @@ namespace ZalviTro.App.Views
 
                 // Only OperationCanceledException is retried, which is how HttpClient timeouts
                 // surface; other failures reach Init at once and become a false result. With
-                // RetryTimes = 3 the call runs at most four times.
+                // RetryTimes = 5 the call runs at most six times.
                 _retryPolicy = Policy<DataInicioV2Dto>
                 .Handle<OperationCanceledException>()
                 .RetryAsync(App.RetryTimes, (ex, at) => { });
@@ -166,21 +165,21 @@ namespace ZalviTro.App.Views
         /// </summary>
         async void OnAppearing(object sender, EventArgs e)
         {
-            ((SfListView)lvRecientes).SelectionBackgroundColor = Color.Transparent;
-            ((SfListView)lvTopPeliculas).SelectionBackgroundColor = Color.Transparent;
-            ((SfListView)lvTopSeries).SelectionBackgroundColor = Color.Transparent;
-            ((SfListView)lvClasicos).SelectionBackgroundColor = Color.Transparent;
-            ((SfListView)lvMejorCalificados).SelectionBackgroundColor = Color.Transparent;
-            ((SfListView)lvAccion).SelectionBackgroundColor = Color.Transparent;
-            ((SfListView)lvAnimacion).SelectionBackgroundColor = Color.Transparent;
-            ((SfListView)lvCienciaFiccion).SelectionBackgroundColor = Color.Transparent;
-            ((SfListView)lvComedia).SelectionBackgroundColor = Color.Transparent;
-            ((SfListView)lvDocumental).SelectionBackgroundColor = Color.Transparent;
-            ((SfListView)lvDrama).SelectionBackgroundColor = Color.Transparent;
-            ((SfListView)lvTerror).SelectionBackgroundColor = Color.Transparent;
-            ((SfListView)lvGuerra).SelectionBackgroundColor = Color.Transparent;
-            ((SfListView)lvRomance).SelectionBackgroundColor = Color.Transparent;
-            ((SfListView)lvRandom).SelectionBackgroundColor = Color.Transparent;
+            lvRecientes.SelectionBackgroundColor = Color.Transparent;
+            lvTopPeliculas.SelectionBackgroundColor = Color.Transparent;
+            lvTopSeries.SelectionBackgroundColor = Color.Transparent;
+            lvClasicos.SelectionBackgroundColor = Color.Transparent;
+            lvMejorCalificados.SelectionBackgroundColor = Color.Transparent;
+            lvAccion.SelectionBackgroundColor = Color.Transparent;
+            lvAnimacion.SelectionBackgroundColor = Color.Transparent;
+            lvCienciaFiccion.SelectionBackgroundColor = Color.Transparent;
+            lvComedia.SelectionBackgroundColor = Color.Transparent;
+            lvDocumental.SelectionBackgroundColor = Color.Transparent;
+            lvDrama.SelectionBackgroundColor = Color.Transparent;
+            lvTerror.SelectionBackgroundColor = Color.Transparent;
+            lvGuerra.SelectionBackgroundColor = Color.Transparent;
+            lvRomance.SelectionBackgroundColor = Color.Transparent;
+            lvRandom.SelectionBackgroundColor = Color.Transparent;
             await CargarData();
         }
 
@@ -192,14 +191,12 @@ namespace ZalviTro.App.Views
                 // A new client is created on every load, including each appearance of the page and
                 // each retry tap.
                 App.PeliculasClient = new PeliculasClient(WSConstants.HttpClientPelisFree);
-                var model = await _retryPolicy.ExecuteAsync(async () =>
+                // Assigned only after the whole retry sequence succeeds, so a failed load keeps
+                // the previous Model and its lists stay bound.
+                Model = await _retryPolicy.ExecuteAsync(async () =>
                 {
                     return await App.PeliculasClient.ObtenerDataInicioV2Async(App.Catalogo);
                 });
-
-                // Assigned only after the whole retry sequence succeeds, so a failed load keeps
-                // the previous Model and its lists stay bound.
-                Model = model;
 
                 // Awaited inside the try, so the ad check runs only after a successful load and
                 // any delay it adds holds back the true result.

@@ -71,8 +71,7 @@ namespace ZalviTro.App.Views
                         // starts from a fresh SDK call.
                         SingletonSDK.Instance.Inicio();
                         App.ConfiguracionInicial = await SingletonSDK.Instance.Config.Obtener();
-                        var d = await SingletonSDK.Instance.Data.Inicio(new DataInicioParamsDto { IdiomaId = 0 });
-                        return d;
+                        return await SingletonSDK.Instance.Data.Inicio(new DataInicioParamsDto { IdiomaId = 0 });
                     });
                 }
                 catch (Exception)

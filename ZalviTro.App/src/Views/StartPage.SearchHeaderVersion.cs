@@ -148,12 +148,12 @@ namespace ZalviTro.App.Views
 
             try
             {
-                var response1 = await ClientRESTful.GetAsync("Pixel");
-                var stringContent1 = await response1.Content.ReadAsStringAsync();
+                var response = await ClientRESTful.GetAsync("Pixel");
+                var stringContent = await response.Content.ReadAsStringAsync();
                 // Deserializing replaces the collection instance, so ItemsSource has to be pointed
                 // at the new one below; the view would otherwise still show the cleared
                 // collection.
-                PeliculasCollection = JsonConvert.DeserializeObject<ObservableCollection<Pelicula>>(stringContent1);
+                PeliculasCollection = JsonConvert.DeserializeObject<ObservableCollection<Pelicula>>(stringContent);
 
                 // A "null" JSON body deserializes to null; an empty collection keeps the later
                 // Clear calls and the binding from failing.
@@ -177,9 +177,9 @@ namespace ZalviTro.App.Views
             // list load.
             try
             {
-                var response1 = await ClientRESTful.GetAsync("Pixell");
-                var stringContent1 = await response1.Content.ReadAsStringAsync();
-                SeriesCollection = JsonConvert.DeserializeObject<ObservableCollection<Serie>>(stringContent1);
+                var response = await ClientRESTful.GetAsync("Pixell");
+                var stringContent = await response.Content.ReadAsStringAsync();
+                SeriesCollection = JsonConvert.DeserializeObject<ObservableCollection<Serie>>(stringContent);
 
                 if (SeriesCollection == null)
                 {
@@ -296,7 +296,7 @@ namespace ZalviTro.App.Views
         /// The underline moves horizontally to the tapped grid's X while its top margin stays at
         /// 87.
         /// </summary>
-        private void Migajas(object sender, EventArgs e) => Linea.Margin = new Thickness(((Grid)(dynamic)sender).X, 87, 0, 0);
+        private void Migajas(object sender, EventArgs e) => Linea.Margin = new Thickness(((Grid)sender).X, 87, 0, 0);
 
         private async void CallSearch(object sender, EventArgs e)
         {
@@ -320,7 +320,7 @@ namespace ZalviTro.App.Views
 
         private void TextoCambiado(object sender, TextChangedEventArgs e)
         {
-            _busqueda = ((Xamarin.Forms.Entry)(dynamic)sender).Text;
+            _busqueda = ((Xamarin.Forms.Entry)sender).Text;
             // An empty or cleared box sends no request, so the old suggestions stay as they were.
             if (string.IsNullOrEmpty(_busqueda)) return;
             MandarBusqueda();
@@ -339,8 +339,8 @@ namespace ZalviTro.App.Views
                 try
                 {
                     var busqueda = _busqueda;
-                    string Pelicula = "null";
-                    var response = await ClientRESTful.GetAsync(Pelicula);
+                    string url = "null";
+                    var response = await ClientRESTful.GetAsync(url);
                     dynamic jsontitle = JsonConvert.DeserializeObject(await response.Content.ReadAsStringAsync());
 
                     // A newer text was typed meanwhile: its own request fills the list.
@@ -373,8 +373,8 @@ namespace ZalviTro.App.Views
                 {
                     var busqueda = _busqueda;
                     // Escaped, so spaces, "/", "?" and "#" stay inside the one path segment.
-                    string Pelicula = $"http://search.cine-api.example/BTitulo/{Uri.EscapeDataString(busqueda)}";
-                    var response = await ClientRESTful.GetAsync(Pelicula);
+                    string url = $"http://search.cine-api.example/BTitulo/{Uri.EscapeDataString(busqueda)}";
+                    var response = await ClientRESTful.GetAsync(url);
                     dynamic jsontitle = JsonConvert.DeserializeObject(await response.Content.ReadAsStringAsync());
 
                     // A newer text was typed meanwhile: its own request fills the list.

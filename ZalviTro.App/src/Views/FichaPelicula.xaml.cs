@@ -348,14 +348,14 @@ namespace ZalviTro.App.Views
                 float curpos = await dao.ObtenerPosicionVideo(guid);
                 List<DataAccess.Utils.RespuestaProcesoVideo> vurl =
                     await DataAccess.Utils.ObtenerUrlMp4(videoinfo, curpos);
-                VideoInfoContent videoinfo2 =
+                VideoInfoContent content =
                     new VideoInfoContent {Content = vurl, Posicion = curpos};
                 // Counts videos opened from this page instance; after more than three, the user is
                 // subscribed to the title's topic in the finally block.
                 counter++;
                 App.DataDisplay = new VideoDataToDisplay(
                     this.Navigation,
-                    videoinfo2,
+                    content,
                     opcion,
                     guid,
                     titulo,
@@ -420,10 +420,10 @@ namespace ZalviTro.App.Views
                     WSConstants.HttpClientPelisFree.DefaultRequestHeaders.Authorization =
                         new AuthenticationHeaderValue("Bearer", token.Token);
                     var client = new PeliculasClient(WSConstants.HttpClientPelisFree);
-                    var response2 =
+                    var reportado =
                         await client.ReportarLinkCaidoAsync(new ReportarLinkCaidoCommand
                             {PeliculaId = Model.Guidpelicula.Value});
-                    if (response2)
+                    if (reportado)
                     {
                         btnReportar.IsVisible = false;
                         await DisplayAlert("Reportado",
@@ -608,11 +608,11 @@ namespace ZalviTro.App.Views
                 List<DataAccess.Utils.RespuestaProcesoVideo> vurl =
                     await DataAccess.Utils.ObtenerUrlMp4(new VideoUrlResponse {UriVideo = new Uri(seleccionado.Url)},
                         curpos);
-                VideoInfoContent videoinfo2 =
+                VideoInfoContent content =
                     new VideoInfoContent {Content = vurl, Posicion = curpos};
                 App.DataDisplay = new VideoDataToDisplay(
                     this.Navigation,
-                    videoinfo2,
+                    content,
                     VerVideoOpcion.Normal,
                     Model.Guidpelicula.Value,
                     Model.Titulolatino,

@@ -64,8 +64,7 @@ namespace ZalviTro.App.Views
             {
                 // Appearing runs on every return to the page, so the list is reloaded each time,
                 // capped at 50 entries.
-                var temp1 = await _dao.ObtenerHistorial(50);
-                Model = new ObservableCollection<HistorialDto>(temp1);
+                Model = new ObservableCollection<HistorialDto>(await _dao.ObtenerHistorial(50));
                 // The hint frame starts hidden in XAML and shows only when the reloaded list has
                 // no entries.
                 pHelp.IsVisible = !Model.Any();

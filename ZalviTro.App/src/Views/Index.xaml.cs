@@ -280,7 +280,7 @@ namespace ZalviTro.App.Views
             {
                 // Assumes the button's direct parent carries the swiped item as its
                 // BindingContext; moving the button deeper in the swipe template breaks this cast.
-                PeliculaPreviewDTO pelicula = (PeliculaPreviewDTO)((BindableObject)((Element)((SfButton)sender)).Parent).BindingContext;
+                PeliculaPreviewDTO pelicula = (PeliculaPreviewDTO)((SfButton)sender).Parent.BindingContext;
 
                 await _dao.AgregarQuitarMarcador(pelicula.PeliculaId);
             }

@@ -125,7 +125,7 @@ namespace ZalviTro.App.Views
 
                 // Any failure, including parse and URL errors, lands here with the exception
                 // message passed along.
-                App.Current.MainPage = new MantenimientoPage("Al parecer el servidor no se encuentra disponible en este momento. Intente de nuevo más tarde.", ex.Message); ;
+                App.Current.MainPage = new MantenimientoPage("Al parecer el servidor no se encuentra disponible en este momento. Intente de nuevo más tarde.", ex.Message);
             }
         }
 

@@ -72,13 +72,13 @@ namespace ZalviTro.App.Views
                         OnPropertyChanged(nameof(Transformations));
                     }
 
-                    var mostViewed =
+                    var peliculas =
                         await this._retryPolicy.ExecuteAsync(async () =>
                             await App.PeliculasClient.ObtenerPeliculasPorIdV2Async(favs.Select(s => s.peliculaid)));
 
                     // Keyed by PeliculaId, so the service must not return the same id twice, or
                     // ToDictionary throws and the toast shows the error instead of the list.
-                    var d = mostViewed.ToDictionary(k => k.PeliculaId);
+                    var d = peliculas.ToDictionary(k => k.PeliculaId);
                     foreach (var f in favs)
                     {
                         // Bookmarks the service did not return are skipped; their movies simply do
@@ -91,10 +91,8 @@ namespace ZalviTro.App.Views
 
                     // Entries never matched to a bookmark keep their default FechaMarcadoFav and
                     // so sort last.
-                    IOrderedEnumerable<ZalviTro.SDK.PeliculaPreviewDTO> l = mostViewed.OrderByDescending(o => o.FechaMarcadoFav);
-                    
                     this.Model = 
-                        new ObservableCollection<ZalviTro.SDK.PeliculaPreviewDTO>(l);   
+                        new ObservableCollection<ZalviTro.SDK.PeliculaPreviewDTO>(peliculas.OrderByDescending(o => o.FechaMarcadoFav));
                 }
 
                 // With no bookmarks Model keeps its previous value, so only the frame visibility

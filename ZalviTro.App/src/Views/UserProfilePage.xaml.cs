@@ -120,12 +120,12 @@ namespace ZalviTro.App.Views
                         // server can attach them. An empty gallery sends null rather than an empty
                         // array.
                         MarcadoresDAO dao = new MarcadoresDAO();
-                        var dversdb = await dao.ObtenerPeliculasGuardadas();
+                        var guardadas = await dao.ObtenerPeliculasGuardadas();
                         AutenticarNuevoUsuarioCommand command = new AutenticarNuevoUsuarioCommand {
                             Email = googleUser.Email,
                             NombreCompleto = googleUser.Name,
                             UrlFotoPerfil = googleUser.Picture != null ? googleUser.Picture.AbsoluteUri : string.Empty,
-                            GaleriaIds = dversdb != null && dversdb.Any() ? dversdb.Select(s => s.peliculaid).ToArray() : null
+                            GaleriaIds = guardadas != null && guardadas.Any() ? guardadas.Select(s => s.peliculaid).ToArray() : null
                         };
                         var userid = await _seguridadClient.AutenticarNuevoUsuarioAsync(command);
 
@@ -263,8 +263,8 @@ namespace ZalviTro.App.Views
         }
 
         private async void faqButton_Clicked(object sender, EventArgs e) {
-            PreguntasFrecuentesPage stcp = new PreguntasFrecuentesPage();
-            await nav.PushModalAsync(stcp);
+            PreguntasFrecuentesPage preguntasFrecuentes = new PreguntasFrecuentesPage();
+            await nav.PushModalAsync(preguntasFrecuentes);
         }
 
         private async void btnTerms_Clicked(object sender, EventArgs e) {

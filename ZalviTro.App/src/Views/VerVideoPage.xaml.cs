@@ -155,32 +155,29 @@ namespace ZalviTro.App.Views
 
             // UrlSeleccionado must already be set, which VerVideoPage_Appearing does from the
             // first Videoinfo entry; with an empty list this line throws.
-            string? urll = UrlSeleccionado.Url.AbsoluteUri;
-            btnDownload.IsVisible = urll.Contains("/e/") && urll.Contains("wish");
+            string? url = UrlSeleccionado.Url.AbsoluteUri;
+            btnDownload.IsVisible = url.Contains("/e/") && url.Contains("wish");
             if (EsMp4)
             {
                 // Only the MP4 path restores the saved position; embedded and plain URL sources
                 // always start from their own beginning.
-                var temp2 = await _marcadoresDAO.ObtenerPosicionVideo(_peliid);
-                var temp3 = ObtenerCodigoEmbebido(urll, temp2);
-                var source = new HtmlWebViewSource { Html = temp3.HtmlInnerText };
-                videoviewer.Source = source;
+                var posicion = await _marcadoresDAO.ObtenerPosicionVideo(_peliid);
+                var embebido = ObtenerCodigoEmbebido(url, posicion);
+                videoviewer.Source = new HtmlWebViewSource { Html = embebido.HtmlInnerText };
             }
             else
             {
-                if (urll.Contains(App.UrlCuevana3Provider))
+                if (url.Contains(App.UrlCuevana3Provider))
                 {
-                    var temp3 = ObtenerCodigoEmbebido(urll);
+                    var embebido = ObtenerCodigoEmbebido(url);
                     // The "/e/" and "/f/" substrings tested here are the same ones
                     // BtnDownload_OnClicked swaps, so the download button only appears for links
                     // where that swap has a page to open.
-                    var source = new HtmlWebViewSource { Html = temp3.HtmlInnerText };
-                    videoviewer.Source = source;
+                    videoviewer.Source = new HtmlWebViewSource { Html = embebido.HtmlInnerText };
                 }
                 else
                 {
-                    var source = new UrlWebViewSource { Url = urll };
-                    videoviewer.Source = source;
+                    videoviewer.Source = new UrlWebViewSource { Url = url };
                 }
             }
         }

@@ -27,15 +27,15 @@ namespace ZalviTro.App.Views
     public partial class FichaPelicula : ContentPage
     {
         private Guid czone;
-        private string zca;
-        private string zlog;
-        private string zpod;
+        private string admobPublisherId;
+        private string admobLoginUnitId;
+        private string admobPopupUnitId;
         public PeliculaDTO Model;
        
         private Guid _peli;
         private List<long> userfav;
         PeliculasClient client;
-        private int changers;
+        private int estadoFavorito;
         private int changerMarcador;
         private EventHandler temporadaCambiada;
 
@@ -43,16 +43,16 @@ namespace ZalviTro.App.Views
         {
             client = new PeliculasClient(AppConfig._WebUri);
             czone = new Guid("00000000-0000-0000-0000-000000000000");
-            zca = "YOUR_ADMOB_PUBLISHER_ID";
-            zlog = "YOUR_ADMOB_LOGIN_UNIT_ID"; //LOGIN
-            zpod = "YOUR_ADMOB_POPUP_UNIT_ID"; //POPUP
+            admobPublisherId = "YOUR_ADMOB_PUBLISHER_ID";
+            admobLoginUnitId = "YOUR_ADMOB_LOGIN_UNIT_ID"; //LOGIN
+            admobPopupUnitId = "YOUR_ADMOB_POPUP_UNIT_ID"; //POPUP
             _peli = peli;
 
             InitializeComponent();
 
             // The capture object built from the login unit id becomes the binding context for the
             // whole page content.
-            captura _captura = new captura(zlog);
+            captura _captura = new captura(admobLoginUnitId);
             this.Content.BindingContext = _captura;
 
             btnVerImagen.IsVisible = true;
@@ -145,13 +145,13 @@ namespace ZalviTro.App.Views
                     // attached, so the episode list stays empty.
                     if (temporadas.Count > 0)
                     {
-                        var listestacionescap = new List<string>();
+                        var nombresTemporadas = new List<string>();
                         int i = 0;
                         // Seasons are listed in Nroitem order. Only the first one in that order
                         // gets an episode preselected.
                         foreach (TemporadaDTO tem in temporadas.OrderBy(o => o.Nroitem).ToArray())
                         {
-                            listestacionescap.Add(tem.Nombretemporada);
+                            nombresTemporadas.Add(tem.Nombretemporada);
 
                             // This selects a season's first episode before the list has an
                             // ItemsSource, so it only marks an item. It does not open the server
@@ -167,7 +167,7 @@ namespace ZalviTro.App.Views
                         // The handler of an earlier appearance is removed first, so only this
                         // appearance's seasons answer the picker.
                         pickerTemporadas.SelectedIndexChanged -= temporadaCambiada;
-                        pickerTemporadas.ItemsSource = listestacionescap;
+                        pickerTemporadas.ItemsSource = nombresTemporadas;
                         // Subscribed before SelectedIndex is set below, so setting index 0 fires
                         // this handler and fills the episode list with the first season.
                         temporadaCambiada = delegate (object sender, EventArgs e)
@@ -286,9 +286,9 @@ namespace ZalviTro.App.Views
  
         async void OnClickAgregarSubscripcion(object sender, EventArgs e)
         {
-            // changers tracks the heart state on this page: 0 means not a favourite, 1 means
+            // estadoFavorito tracks the heart state on this page: 0 means not a favourite, 1 means
             // favourite. It starts at 0 for every new page.
-            if (changers == 0)
+            if (estadoFavorito == 0)
             {
                 btnSubscripcion.IconImageSource = ImageSource.FromFile("icoFavSinLikeH");
                  //Favorito agregar, le ponemos el codigo de las mas valoradas.
@@ -307,7 +307,7 @@ namespace ZalviTro.App.Views
                 {
                     UserDialogs.Instance.Alert("Se agregó a mis favoritos.");
                     btnSubscripcion.IconImageSource = ImageSource.FromFile("icoFavLikeH");
-                    changers = 1;
+                    estadoFavorito = 1;
                 }
                 else
                 {
@@ -318,7 +318,7 @@ namespace ZalviTro.App.Views
             {
                 //Favorito eliminar
                   btnSubscripcion.IconImageSource = ImageSource.FromFile("icoFavSinLikeH");
-                changers = 0;
+                estadoFavorito = 0;
 
 
                 bool result = false;
@@ -411,13 +411,13 @@ namespace ZalviTro.App.Views
         private async void OnMenuCommandMotivos(object sender, EventArgs e)
         {
             string _motivo = ((Xamarin.Forms.TextCell)sender).Text;
-            int _published;
+            int _codigoMotivo;
             bool succes;
             // The server report needs a numeric StyleId on the chosen cell and a signed-in user.
             // If either is missing, the report goes out by email instead.
-            if (int.TryParse(((Xamarin.Forms.TextCell)sender).StyleId, out _published) && ZalviTroSDKConfig._user != null)
+            if (int.TryParse(((Xamarin.Forms.TextCell)sender).StyleId, out _codigoMotivo) && ZalviTroSDKConfig._user != null)
             {
-                succes = await client.ReportarPeliculaAsync(_peli, Device.RuntimePlatform, _published);
+                succes = await client.ReportarPeliculaAsync(_peli, Device.RuntimePlatform, _codigoMotivo);
                 if (succes)
                 {
                     UserDialogs.Instance.Alert("Su reporte de enlace Roto se ha registrado correctamente. Gracias por su ayuda!","Zalvitro");

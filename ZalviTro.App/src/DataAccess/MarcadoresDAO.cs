@@ -52,8 +52,8 @@ namespace ZalviTro.App.DataAccess
                 {
                     //quitarlo de la bd
                     var cnx = await App.GetNewConnection();
-                    var elementos = (await cnx.QueryAsync<FavoritoAppDto>("select * from favoritos")).FirstOrDefault(w => w.peliculaid == peliculaid);
-                    await cnx.DeleteAsync(elementos);
+                    var favorito = (await cnx.QueryAsync<FavoritoAppDto>("select * from favoritos")).FirstOrDefault(w => w.peliculaid == peliculaid);
+                    await cnx.DeleteAsync(favorito);
                     if (App.UserManager.IsUserLogged)
                     {
                         await _client.UpdateUserGalleryAsync(new UpdateUserGalleryCommand() { Accion = TipoAccionGallery.Quitar, PeliculaId = peliculaid ,UserId = App.UserManager.LoggedUserId});
@@ -90,15 +90,15 @@ namespace ZalviTro.App.DataAccess
             try
             {
                 var cnx = await App.GetNewConnection();
-                var elementos = (await cnx.QueryAsync<VideoBookmarksDto>("select * from bookmarks")).FirstOrDefault(w => w.videoguid == videoGuid);
+                var bookmark = (await cnx.QueryAsync<VideoBookmarksDto>("select * from bookmarks")).FirstOrDefault(w => w.videoguid == videoGuid);
 
-                if (elementos == null)
+                if (bookmark == null)
                 {
                     await cnx.InsertAsync(new VideoBookmarksDto { videoguid = videoGuid, VideoPosition = position });
                     return;
                 }
-                elementos.VideoPosition = position;
-                await cnx.UpdateAsync(elementos);
+                bookmark.VideoPosition = position;
+                await cnx.UpdateAsync(bookmark);
             }
             catch (Exception e)
             {
@@ -110,12 +110,12 @@ namespace ZalviTro.App.DataAccess
             try
             {
                 var cnx = await App.GetNewConnection();
-                var elementos = (await cnx.QueryAsync<VideoBookmarksDto>("select * from bookmarks")).FirstOrDefault(w => w.videoguid == videoGuid);
-                if (elementos == null)
+                var bookmark = (await cnx.QueryAsync<VideoBookmarksDto>("select * from bookmarks")).FirstOrDefault(w => w.videoguid == videoGuid);
+                if (bookmark == null)
                 {
                     return 0;
                 }
-                return elementos.VideoPosition;
+                return bookmark.VideoPosition;
             }
             catch (Exception e)
             {

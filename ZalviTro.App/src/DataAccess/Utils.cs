@@ -255,8 +255,8 @@ namespace ZalviTro.App.DataAccess
                 var parsedUrl = "https://plusvip.net" + urlresource;
 
 
-                var m = data.Url.AbsoluteUri.Split(new []{"&amp;"},StringSplitOptions.RemoveEmptyEntries)[0];
-                var linkbase64 = m.Split(new[] { "data=" }, StringSplitOptions.RemoveEmptyEntries)[1];
+                var urlSinParametros = data.Url.AbsoluteUri.Split(new []{"&amp;"},StringSplitOptions.RemoveEmptyEntries)[0];
+                var linkbase64 = urlSinParametros.Split(new[] { "data=" }, StringSplitOptions.RemoveEmptyEntries)[1];
                 
                 requestMessage = new HttpRequestMessage
                 {

@@ -126,7 +126,7 @@ namespace ZalviTro.App.DataAccess
                 if (Content.EsMp4 && Opcion != VerVideoOpcion.WebVideo)
                 {
                     // The three icon segments are modes 0, 1 and 2. Their order must match
-                    // YourSegmentItemToDisplay and the Aceptar switch.
+                    // MostrarDescripcionModalidad and the Aceptar switch.
                     var model = new ObservableCollection<SfSegmentItem>()
                     {
                             new SfSegmentItem(){ IconFont = "A", FontSize =18, FontIconFontColor = Color.FromHex("#3683e0"), FontColor = Color.FromHex("#3683e0")},
@@ -134,7 +134,7 @@ namespace ZalviTro.App.DataAccess
                             new SfSegmentItem(){ IconFont = "C", FontSize =18, FontIconFontColor = Color.FromHex("#3683e0"), FontColor = Color.FromHex("#3683e0") },
                     };
 
-                    var valoresSegComboBoxRes = Content.Content.Select(s => new SfSegmentItem()
+                    var segmentosResolucion = Content.Content.Select(s => new SfSegmentItem()
                     {
                         Text = s.Label,
                         FontSize = 18,
@@ -142,7 +142,7 @@ namespace ZalviTro.App.DataAccess
                         FontColor = Color.FromHex("#3683e0")
                     });
 
-                    var resolucionesCollection = new ObservableCollection<SfSegmentItem>(valoresSegComboBoxRes);
+                    var resolucionesCollection = new ObservableCollection<SfSegmentItem>(segmentosResolucion);
 
                     Label textDescription = new Label
                     {
@@ -154,7 +154,7 @@ namespace ZalviTro.App.DataAccess
                     };
 
                     // Indexes other than 0 to 2 leave the text as it was.
-                    void YourSegmentItemToDisplay(int index)
+                    void MostrarDescripcionModalidad(int index)
                     {
                         switch (index)
                         {
@@ -177,7 +177,7 @@ namespace ZalviTro.App.DataAccess
 
                     // The description is filled from the stored default so it matches the
                     // preselected segment before any change.
-                    YourSegmentItemToDisplay(App.VideoDefaultOption.ObtenerIndexDefault());
+                    MostrarDescripcionModalidad(App.VideoDefaultOption.ObtenerIndexDefault());
                     scModalidad.ItemsSource = model;
                     scModalidad.DisplayMode = SegmentDisplayMode.Image;
                     scModalidad.SelectedIndex = App.VideoDefaultOption.ObtenerIndexDefault();
@@ -188,7 +188,7 @@ namespace ZalviTro.App.DataAccess
                     scModalidad.SelectionTextColor = Color.FromHex("#FFFFFF");
                     scModalidad.SelectionChanged += delegate
                     {
-                        YourSegmentItemToDisplay(scModalidad.SelectedIndex);
+                        MostrarDescripcionModalidad(scModalidad.SelectedIndex);
                     };
 
                     scResolucion.ItemsSource = resolucionesCollection;

@@ -5,7 +5,7 @@ namespace ZalviTro.App.Helpers.Constants
         /// <summary>
         /// The app's store page, opened by the browser, so it must stay an absolute address.
         /// </summary>
-        public const string AppId = "https://play.google.com/store/apps/details?id=com.zalvitro.app";
+        public const string UrlTienda = "https://play.google.com/store/apps/details?id=com.zalvitro.app";
     }
 }
 

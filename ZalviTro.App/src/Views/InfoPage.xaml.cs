@@ -50,10 +50,10 @@ namespace ZalviTro.App.Views
                 }
                 else
                 {
-                    // AppId is used as the URI here, so it has to be an absolute address that the
+                    // UrlTienda is used as the URI here, so it has to be an absolute address that the
                     // browser can open. SystemPreferred keeps the user inside an in-app browser
                     // where one is available.
-                    await Browser.OpenAsync(AppConstants.AppId, BrowserLaunchMode.SystemPreferred);    
+                    await Browser.OpenAsync(AppConstants.UrlTienda, BrowserLaunchMode.SystemPreferred);    
                 }
             }
             catch (Exception exception)

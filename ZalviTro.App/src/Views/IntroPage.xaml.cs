@@ -102,7 +102,7 @@ namespace ZalviTro.App.Views
                                 App.MensajeToast("Debe actualizar el aplicativo");
                                 // The store page is opened before the update page replaces this
                                 // one.
-                                await Browser.OpenAsync(AppConstants.AppId);
+                                await Browser.OpenAsync(AppConstants.UrlTienda);
                                 App.Current.MainPage = new UpdatePage();
                                 return;
                             }

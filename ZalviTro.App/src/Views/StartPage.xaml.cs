@@ -82,7 +82,7 @@ namespace ZalviTro.App.Views
                     if (CrossStoreReview.IsSupported)
                         await CrossStoreReview.Current.RequestReview(false);
                     else
-                        await Browser.OpenAsync(AppConstants.AppId, BrowserLaunchMode.SystemPreferred);
+                        await Browser.OpenAsync(AppConstants.UrlTienda, BrowserLaunchMode.SystemPreferred);
 
                     // Set only after the review request or browser opens, so declining never stops
                     // future prompts.

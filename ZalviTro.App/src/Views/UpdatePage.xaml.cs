@@ -25,8 +25,8 @@ namespace ZalviTro.App.Views
         /// </summary>
         private async void btnUpdate_Clicked(object sender, EventArgs e)
         {
-            // AppConstants.AppId is passed as the address to open.
-            await Browser.OpenAsync(AppConstants.AppId, BrowserLaunchMode.SystemPreferred);
+            // AppConstants.UrlTienda is passed as the address to open.
+            await Browser.OpenAsync(AppConstants.UrlTienda, BrowserLaunchMode.SystemPreferred);
         }
     }
 }

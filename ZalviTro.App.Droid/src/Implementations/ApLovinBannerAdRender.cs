@@ -39,10 +39,9 @@ namespace ZalviTro.App.Droid.Implementations
                     // just started loading.
                     adView.SetExtraParameter("allow_pause_auto_refresh_immediately", "true");
 
-                    var displayMetricsWidth = Resources.DisplayMetrics.WidthPixels;
                     // The layout params take pixels, so the banner gets the screen's full width in
                     // pixels, with a fixed height of 75.
-                    int frameLayoutWidth = displayMetricsWidth;
+                    int frameLayoutWidth = Resources.DisplayMetrics.WidthPixels;
                     int frameLayoutHeigth = 75;
                     adView.LayoutParameters = new ViewGroup.LayoutParams(new FrameLayout.LayoutParams(frameLayoutWidth, frameLayoutHeigth));
                     adView.SetBackgroundColor(Color.Transparent);

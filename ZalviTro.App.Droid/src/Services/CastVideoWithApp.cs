@@ -32,8 +32,7 @@ namespace ZalviTro.App.Droid.Services
                 //open the app homepage or else
                 Intent i = new Intent(Intent.ActionView);
                 i.AddFlags(ActivityFlags.NewTask);
-                var url1 = "market://details?id=com.instantbits.cast.webvideo";
-                i.SetData(Uri.Parse(url1));
+                i.SetData(Uri.Parse("market://details?id=com.instantbits.cast.webvideo"));
                 // This call is outside any try, so a device without a store app throws from Cast.
                 Android.App.Application.Context.StartActivity(i);
             }

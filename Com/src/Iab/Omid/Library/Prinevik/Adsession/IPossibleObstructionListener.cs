@@ -67,9 +67,9 @@ namespace Com.Iab.Omid.Library.Prinevik.Adsession {
 			// GetObjectClass gives a local reference that is valid only in this native frame. It
 			// is promoted to a global reference for the wrapper's lifetime, and the local one is
 			// dropped.
-			IntPtr class_ref = JNIEnv.GetObjectClass (Handle);
-			this.class_ref = JNIEnv.NewGlobalRef (class_ref);
-			JNIEnv.DeleteLocalRef (class_ref);
+			IntPtr local_ref = JNIEnv.GetObjectClass (Handle);
+			this.class_ref = JNIEnv.NewGlobalRef (local_ref);
+			JNIEnv.DeleteLocalRef (local_ref);
 		}
 
 		static Delegate? cb_onPossibleObstructionsDetected_Ljava_lang_String_Ljava_util_List_;

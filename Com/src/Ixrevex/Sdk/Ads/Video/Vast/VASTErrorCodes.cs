@@ -145,8 +145,8 @@ namespace Com.Ixrevex.Sdk.Ads.Video.Vast {
 			if (Handle != IntPtr.Zero)
 				return;
 
-			// All three arguments are primitives passed by value, so unlike the string-taking
-			// constructor there are no local references to free afterwards.
+			// All three arguments are primitives passed by value, so there are no local references
+			// to free afterwards.
 			JValue* __args = stackalloc JValue [3];
 			__args [0] = new JValue (p0);
 			__args [1] = new JValue (p1);

@@ -15,7 +15,7 @@ namespace ZalviTro.SDK
         public static readonly string UrlEndPoint = (Environment.GetEnvironmentVariable("ZALVITRO_API_URL") ?? "http://127.0.0.1:5080").TrimEnd('/') + "/";
 
         // The key the app signs its API token with and the server checks it with (HS256 wants 32 bytes or more).
-        public static readonly string TokenKey = Environment.GetEnvironmentVariable("ZALVITRO_TOKEN_KEY") ?? "zalvitro-local-stand-in-token-signing-key";
+        public static readonly string TokenKey = Environment.GetEnvironmentVariable("ZALVITRO_TOKEN_KEY") ?? "zalvitro-local-development-token-signing-key";
 
         public static HttpClient HttpClientPelisFree { get; set; }
     }

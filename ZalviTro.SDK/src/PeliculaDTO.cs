@@ -12,7 +12,7 @@ namespace ZalviTro.SDK
     {
         private string _generos;
         private ICollection<long> _generosIds;
-        private ICollection<TemporadaDTO> _temporadaCmds;
+        private ICollection<TemporadaDTO> _temporadas;
         private ICollection<ServidoresopcionalDTO> _servidoresOpcionales;
         private string _top;
         private long _peliculaid;
@@ -103,13 +103,13 @@ namespace ZalviTro.SDK
         [JsonProperty("temporadaCmds", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
         public ICollection<TemporadaDTO> Temporadas
         {
-            get { return _temporadaCmds; }
+            get { return _temporadas; }
             
             set 
             {
-                if (_temporadaCmds != value)
+                if (_temporadas != value)
                 {
-                    _temporadaCmds = value;
+                    _temporadas = value;
                     RaisePropertyChanged();
                 }
             }

@@ -405,8 +405,7 @@ namespace ZalviTro.SDK
 	    {
 	        get
 	        {
-	            var fecha = Fechabusqueda;
-	            System.TimeSpan ts = System.DateTime.Now - fecha;
+	            System.TimeSpan ts = System.DateTime.Now - Fechabusqueda;
 
 	            return $"{ts.Days}D {ts.Hours}H {ts.Minutes}M";
 	        }
@@ -509,8 +508,7 @@ namespace ZalviTro.SDK
 	    {
 	        get
 	        {
-	            var fecha = Fechahora;
-	            System.TimeSpan ts = System.DateTime.Now - fecha;
+	            System.TimeSpan ts = System.DateTime.Now - Fechahora;
 
 	            return $"{ts.Days}D {ts.Hours}H {ts.Minutes}M";
 	        }
@@ -598,8 +596,7 @@ namespace ZalviTro.SDK
 	    {
 	        get
 	        {
-	            var fecha = Fechahora;
-	            System.TimeSpan ts = System.DateTime.Now - fecha;
+	            System.TimeSpan ts = System.DateTime.Now - Fechahora;
 
 	            return $"{ts.Days}D {ts.Hours}H {ts.Minutes}M";
 	        }
@@ -735,8 +732,7 @@ namespace ZalviTro.SDK
 	    {
 	        get
 	        {
-	            var fecha = FechaVisita;
-	            System.TimeSpan ts = System.DateTime.Now - fecha;
+	            System.TimeSpan ts = System.DateTime.Now - FechaVisita;
 
 	            return $"{ts.Days}D {ts.Hours}H {ts.Minutes}M";
 	        }
